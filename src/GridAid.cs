@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class GridAid : MonoBehaviour {
+	private UIWidget	uiWidget = null;
+	private bool		bDisablWidget = false;
+	
+	void Awake() {
+		uiWidget = this.transform.GetComponent<UIWidget>();
+	}
+	
+	void Update() {
+		// The widget is disabled on the first Update after Awake or reset; reset turns it on for a
+		// frame and marks it dirty.
+		if(!bDisablWidget) {
+			if(uiWidget != null) {
+				uiWidget.enabled = false;
+			}
+			bDisablWidget = true;
+		}
+	}
+	
+	public void reset() {
+		if(uiWidget != null) {
+			uiWidget.enabled = true;
+		}
+		bDisablWidget = false;
+		NGUITools.SetDirty(this.gameObject);
+	}
+}

@@ -1,0 +1,13 @@
+public enum SDKCommand
+{
+	kCheckForceUpgrade = 800,
+	/// <summary>
+	/// kCheckAutoLogin is 0, so an unset SDKCommand reads as an auto-login check.
+	/// </summary>
+	kCheckAutoLogin = 0,
+	kLogin = 1,
+	kLoginCallback = 100,
+	kFlushUI = 1200,
+	kFlushUIFinished = 12,
+	kExecuteRecharge = 1300,
+}

@@ -3,7 +3,7 @@ using System;
 using System.Threading;
 using System.IO;
 using System.Security.Cryptography;
-using Mono.Data.Sqlite;
+using Microsoft.Data.Sqlite;
 using System.Collections.Generic;
 
 public class DownloadTask {
@@ -12,7 +12,7 @@ public class DownloadTask {
 	public string strMD5 = string.Empty;
 	public Action callback;
 	
-	public DownloadTask(string strUrl, string strDest, string strMD5, Action callback) {
+	public DownloadTask(string strUrl, string strDest, string strMD5, Action callback = null) {
 		this.strUrl = strUrl;
 		this.strDest = strDest;
 		this.strMD5 = strMD5;

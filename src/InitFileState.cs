@@ -8,6 +8,8 @@ public enum InitFileState
 {
     kNone,
     kExtractStart,
+    kExtractSuccess,
     kUpdateFileStart,
+    kUpdateFileSuccess,
     kBundleStart,
 }

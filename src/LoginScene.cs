@@ -1,5 +1,5 @@
 using LitJson;
-using Mono.Data.Sqlite;
+using Microsoft.Data.Sqlite;
 using System;
 using System.Collections;
 using System.Collections.Generic;

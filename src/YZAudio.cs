@@ -62,7 +62,7 @@ public class YZAudio : MonoBehaviour
 			}
 			else if ( nType == 1 )
 			{
-				playMusic( bBetsAll ? MusicType.kBetsAll : MusicType.kGameNormal);
+				playMusic( bBetsAll ? MusicType.kGameBetsAll : MusicType.kGameNormal);
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.IO;
-using Mono.Data.Sqlite;
+using Microsoft.Data.Sqlite;
 using System;
 
 public class YZDatabase

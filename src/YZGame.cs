@@ -25,6 +25,7 @@ public static class YZGame {
     public static bool bUseByteExt = false;
     public static bool bUseTestServer = true;
     public static bool bOutputLog = true;
+    public static float fDelayPlayLoginSceneBGM = 1f;
 
 
     public static bool bUseBundle {

@@ -23,6 +23,7 @@ public class YZGlobal : MonoBehaviour {
         networkMgr = global.AddComponent<YZNetwork>();
         audioMgr = global.AddComponent<YZAudio>();
         luaManager = global.AddComponent<YZLuaManager>();
+        widgetMgr = global.AddComponent<YZWidget>();
         DontDestroyOnLoad (global);
     }
 

@@ -27,7 +27,7 @@ public class YZHeadWrap
             YZHead obj = (YZHead)ToLua.CheckObject<YZHead>(L, 1);
             string head = ToLua.CheckString(L, 2);
             string url = ToLua.CheckString(L, 3);
-            obj.load(head, url);
+            obj.load(url, head);
             return 0;
         }
         catch (Exception e)

@@ -36,7 +36,22 @@ public class YZLuaSwitchPrefab : MonoBehaviour {
     private LuaFunction onCreateWidget;
 
 	void Awake () {
-	
+        if (!string.IsNullOrEmpty(strLuaFile)) {
+            luaObj = YZLuaManager.getInstance().bindLuaScript(strLuaFile, this, this.gameObject, this.transform);
+            if (luaObj != null) {
+                awake = luaObj.GetLuaFunction("Awake");
+                start = luaObj.GetLuaFunction("Start");
+                update = luaObj.GetLuaFunction("Update");
+
+                onEnable = luaObj.GetLuaFunction("OnEnable");
+                onDisable = luaObj.GetLuaFunction("OnDisable");
+                onDestroy = luaObj.GetLuaFunction("OnDestroy");
+                onCreateWidget = luaObj.GetLuaFunction("OnCreateWidget");
+            }
+        }
+        if (awake != null) {
+            awake.Call(luaObj, transform);
+        }
 	}
 
     public void show (int nParam) {

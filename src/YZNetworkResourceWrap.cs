@@ -36,9 +36,8 @@ public class YZNetworkResourceWrap
             {
                 YZNetworkResource obj = (YZNetworkResource)ToLua.CheckObject<YZNetworkResource>(L, 1);
                 string url = ToLua.CheckString(L, 2);
-                // The vector is read, but this branch never calls into the component and returns
-                // without doing anything.
                 UnityEngine.Vector3 extra = ToLua.ToVector3(L, 3);
+                obj.load(url, extra);
                 return 0;
             }
 

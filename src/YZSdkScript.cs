@@ -37,6 +37,8 @@ public class SDKData
 
 public class YZSdkScript : MonoBehaviour
 {
+	public enum LOGIN_TYPE { kLoginGuest = 0, kLoginFacebook = 1 }
+
 	[DllImport("__Internal")] private static extern void _callSDKFunction(string strJsonData);
 
 	static string strFunctionName = "callSDKFunction";

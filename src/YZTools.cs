@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using Mono.Data.Sqlite;
+using Microsoft.Data.Sqlite;
 using LitJson;
 using LuaInterface;
 
@@ -327,7 +327,7 @@ public static class YZTools {
     [NoToLua]
     public static T getData<T>(this JsonData data, string key, T defValue) {
         // Returns defValue when the data, the key or the value is missing.
-        if (data == null || string.IsNullOrEmpty(key) || data[key] == null) {
+        if (data == null || string.IsNullOrEmpty(key) || !data.ContainsKey(key) || data[key] == null) {
             return defValue;
         }
         string strValue = data[key].ToString();
@@ -853,7 +853,7 @@ public static class YZTools {
     /// <summary>
     /// 隐藏/显示
     /// </summary>
-    public static void visibleGameObject(this GameObject goTarget, bool bVisiable) {
+    public static void visibleGameObject(this GameObject goTarget, bool bVisiable = true) {
         if (goTarget != null) {
             goTarget.SetActive(bVisiable);
         }

@@ -91,7 +91,7 @@ public class YZUserInfo : YZSingleton<YZUserInfo> {
 	/// </summary>
 	public void setAllFunctionOpen(bool bAllFunctionOpen)
 	{
-		this.bAllFunctionOpen = true;
+		this.bAllFunctionOpen = bAllFunctionOpen;
 	}
 
 	/// <summary>

@@ -164,8 +164,10 @@ public class YZDatabase
 	{
 		try
         {
+            // No pooling, as with Mono.Data.Sqlite: a pooled connection would keep reading a
+            // database file that copyFile has since replaced.
             string strPath =
-				string.Format("data source={0}", strDBPath);
+				string.Format("data source={0};Pooling=False", strDBPath);
             SqliteConnection conn = new SqliteConnection(strPath);
 			return conn;
         }

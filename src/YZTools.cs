@@ -842,7 +842,7 @@ public static class YZTools {
     }
 
     [NoToLua]
-    public static T findComponent<T>(this GameObject goRoot, string strPath) where T : Component {
+    public static T findComponent<T>(this GameObject goRoot, string strPath = "") where T : Component {
         Transform tfChild = findChildTransform(goRoot, strPath);
         if (tfChild != null) {
             return tfChild.GetComponent<T>();

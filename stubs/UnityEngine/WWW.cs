@@ -34,10 +34,11 @@ namespace UnityEngine
 
 		/// <summary>
 		/// "file:///a/b" and "file://a/b" name /a/b; "jar:file://<dataPath>!/assets/x" names
-		/// <dataPath>/assets/x.
+		/// <dataPath>/assets/x. A query ("?t=1") is no part of the path.
 		/// </summary>
 		static string toPath(string strUrl)
 		{
+			strUrl = strUrl.Split('?')[0];
 			if (strUrl.StartsWith("jar:")) {
 				strUrl = strUrl.Substring(4).Replace("!/", "/");
 			}

@@ -1,0 +1,130 @@
+using System.IO;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+public class LuaTests
+{
+	const string PROBE = @"
+TestProbe = {}
+TestProbe.__index = TestProbe
+calls = {}
+local function note(name) calls[#calls + 1] = name end
+function TestProbe:New(mono, go, tf) return setmetatable({ go = go }, self) end
+function TestProbe:Awake(tf) note('Awake') end
+function TestProbe:Start() note('Start') end
+function TestProbe:Update() if calls[#calls] ~= 'Update' then note('Update') end end
+function TestProbe:OnEnable() note('OnEnable') end
+function TestProbe:OnDisable() note('OnDisable') end
+function TestProbe:OnDestroy() note('OnDestroy') end
+function TestProbe:OnShow(n) note('OnShow' .. n) end
+function TestProbe:OnCreateWidget(names, tabs, prefabs) note('OnCreateWidget ' .. names['1'] .. ' ' .. tabs.length) end
+function TestProbe:Hello(a, b) note('Hello ' .. a .. ' ' .. b) end
+return TestProbe
+";
+
+	/// <summary>
+	/// The Lua runtime as the program starts it, with a probe module in the run folder's Lua/.
+	/// </summary>
+	static LuaState startLua()
+	{
+		TestHost.init();
+		Directory.CreateDirectory(LuaConst.luaDir);
+		File.WriteAllText(Path.Combine(LuaConst.luaDir, "TestProbe.lua"), PROBE);
+		YZGlobal.instance.init();
+		YZLuaManager.startLuaManager();
+		LuaState.mainState.DoString("calls = {}");
+		return LuaState.mainState;
+	}
+
+	static string calls(LuaState lua)
+	{
+		return (string)lua.DoString("return table.concat(calls, ',')")[0];
+	}
+
+	[Fact]
+	public void scriptsReachEveryKindOfBinding()
+	{
+		LuaState lua = startLua();
+		GameObject go = new GameObject("imgHead");
+		UITexture texture = go.AddComponent<UITexture>();
+		lua["head"] = go.AddComponent<YZHead>();
+		lua["net"] = GameObject.Find("_Global").GetComponent<YZNetwork>();
+		Directory.CreateDirectory(TestHost.runPath + "/assets/res/user");
+		File.Copy(TestHost.strPackage + "/assets/res/user/boy.png", TestHost.runPath + "/assets/res/user/boy.png", true);
+		YZNetwork.startListener(true);
+
+		object[] results = lua.DoString(@"
+			local domain = Constant.SERVER_DOMAIN
+			Constant.SERVER_DOMAIN = 'lua.example'
+			got = nil
+			YZNetwork.regNetworkCmd(9301, function(data) got = data.msg end)
+			head:load('boy', '')
+			net:initNetWork()
+			local w = LitJson.JsonWriter.New()
+			w:WriteObjectStart() w:WritePropertyName('a') w:Write(1) w:WriteObjectEnd()
+			local ok, err = pcall(YZTools.toLocalUnit, 'abc')
+			return YZTools.toLocalUnit(12345678), domain, YZWidget.getInstance() ~= nil,
+				MusicType.kHall == MusicType.IntToEnum(0), YZString.STR_BUTTON_OK, w:ToString(),
+				tostring(System.ApplicationException.New('lua failed')), ok, tostring(err)");
+
+		Assert.Equal("1.23Cr", results[0]);
+		Assert.Equal("cardgame.example", results[1]);
+		Assert.Equal("lua.example", Constant.SERVER_DOMAIN);
+		Constant.SERVER_DOMAIN = "cardgame.example";
+		Assert.Equal(true, results[2]);
+		Assert.Equal(true, results[3]);
+		Assert.Equal("ok", results[4]);
+		Assert.Equal("{\"a\":1}", results[5]);
+		Assert.Contains("lua failed", (string)results[6]);
+		Assert.Equal(false, results[7]);
+		Assert.Contains("number expected", (string)results[8]);
+
+		GameObject.Find("_Global").GetComponent<YZNetwork>().onRecvData(new Message(9301, 1, "{\"msg\":\"to lua\"}"));
+		TestHost.runFrames(1);
+		Assert.Equal("to lua", lua["got"]);
+		Assert.Equal("boy.png", texture.mainTexture.name);
+	}
+
+	[Fact]
+	public void behavioursCallTheirModulesLifecycle()
+	{
+		LuaState lua = startLua();
+		GameObject go = new GameObject("TestProbe");
+		go.AddComponent<YZLuaBehaviour>();
+		TestHost.runFrames(2);
+		go.SetActive(false);
+		go.SetActive(true);
+		Object.Destroy(go);
+		TestHost.runFrames(1);
+		Assert.Equal("Awake,OnEnable,Start,Update,OnDisable,OnEnable,Update,OnDisable,OnDestroy", calls(lua));
+
+		lua.DoString("calls = {}");
+		GameObject goSwitch = new GameObject("switch");
+		goSwitch.SetActive(false);
+		YZLuaSwitchPrefab prefab = goSwitch.AddComponent<YZLuaSwitchPrefab>();
+		typeof(YZLuaSwitchPrefab).GetField("strLuaFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(prefab, "TestProbe");
+		typeof(YZLuaSwitchPrefab).GetField("strItemName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(prefab, "item");
+		goSwitch.SetActive(true);
+		prefab.show(2);
+		Assert.Equal("Awake,OnEnable,OnShow2,OnCreateWidget item 0", calls(lua));
+
+		lua.DoString("calls = {} function G_Push:Update() calls[#calls + 1] = 'push Update' end function G_Push:OnDestroy() calls[#calls + 1] = 'push OnDestroy' end");
+		GameObject goPush = new GameObject("push");
+		goPush.AddComponent<YZPush>();
+		TestHost.runFrames(1);
+		Object.Destroy(goPush);
+		TestHost.runFrames(1);
+		Assert.Contains("push Update", calls(lua));
+		Assert.EndsWith("push OnDestroy", calls(lua));
+	}
+
+	[Fact]
+	public void callMethodPassesTwoArgumentsWithTheModuleAsSelf()
+	{
+		LuaState lua = startLua();
+		lua.Require("TestProbe");
+		YZLuaManager.getInstance().CallMethod("TestProbe", "Hello", 1, "two");
+		Assert.Equal("Hello 1 two", calls(lua));
+	}
+}

@@ -15,6 +15,7 @@ public class LoginSceneTests
 		TestHost.init();
 		TestHost.startServer();
 		SocketClient.GetInstance().stop();
+		System.Threading.Thread.Sleep(500);
 		YZUserInfo.getInstance().clearUID();
 		if (bFreshRunFolder) {
 			LoginHost.setPaths(TestHost.strPackage, Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));

@@ -24,7 +24,9 @@ public class SocketTests
 		YZEvent.regEvent<Action>(104, onConnected);
 		Constant.SERVER_IPADDRESS = null;
 		Constant.SERVER_IP = "127.0.0.1";
+		// The threads of an earlier connection see the stop before the next start clears it.
 		SocketClient.GetInstance().stop();
+		Thread.Sleep(500);
 		SocketClient.GetInstance().start();
 		Assert.True(TestHost.runUntil(() => nConnected > 0));
 		YZEvent.unregEvent<Action>(104, onConnected);

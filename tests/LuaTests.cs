@@ -18,18 +18,22 @@ function TestProbe:OnEnable() note('OnEnable') end
 function TestProbe:OnDisable() note('OnDisable') end
 function TestProbe:OnDestroy() note('OnDestroy') end
 function TestProbe:OnShow(n) note('OnShow' .. n) end
-function TestProbe:OnCreateWidget(names, tabs, prefabs) note('OnCreateWidget ' .. names['1'] .. ' ' .. tabs.length) end
+function TestProbe:OnCreateWidget(names, tabs, prefabs) note('OnCreateWidget') created = names end
 function TestProbe:Hello(a, b) note('Hello ' .. a .. ' ' .. b) end
 return TestProbe
 ";
 
 	/// <summary>
-	/// The Lua runtime as the program starts it, with a probe module in the run folder's Lua/.
+	/// The Lua runtime as the program starts it, once extraction has filled the run folder's
+	/// Lua/, with a probe module beside the package's.
 	/// </summary>
 	static LuaState startLua()
 	{
 		TestHost.init();
 		Directory.CreateDirectory(LuaConst.luaDir);
+		foreach (string strFile in Directory.GetFiles(TestHost.strPackage + "/assets/Lua")) {
+			File.Copy(strFile, Path.Combine(LuaConst.luaDir, Path.GetFileName(strFile)), true);
+		}
 		File.WriteAllText(Path.Combine(LuaConst.luaDir, "TestProbe.lua"), PROBE);
 		YZGlobal.instance.init();
 		YZLuaManager.startLuaManager();
@@ -58,7 +62,7 @@ return TestProbe
 			local domain = Constant.SERVER_DOMAIN
 			Constant.SERVER_DOMAIN = 'lua.example'
 			got = nil
-			YZNetwork.regNetworkCmd(9301, function(data) got = data.msg end)
+			YZNetwork.regNetworkCmd(9301, function(data) got = data end)
 			head:load('boy', '')
 			net:initNetWork()
 			local w = LitJson.JsonWriter.New()
@@ -82,7 +86,7 @@ return TestProbe
 
 		GameObject.Find("_Global").GetComponent<YZNetwork>().onRecvData(new Message(9301, 1, "{\"msg\":\"to lua\"}"));
 		TestHost.runFrames(1);
-		Assert.Equal("to lua", lua["got"]);
+		Assert.Equal("to lua", (string)((LitJson.JsonData)lua["got"])["msg"]);
 		Assert.Equal("boy.png", texture.mainTexture.name);
 	}
 
@@ -107,7 +111,8 @@ return TestProbe
 		typeof(YZLuaSwitchPrefab).GetField("strItemName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(prefab, "item");
 		goSwitch.SetActive(true);
 		prefab.show(2);
-		Assert.Equal("Awake,OnEnable,OnShow2,OnCreateWidget item 0", calls(lua));
+		Assert.Equal("Awake,OnEnable,OnShow2,OnCreateWidget", calls(lua));
+		Assert.Equal("item", (string)((LitJson.JsonData)lua["created"])["1"]);
 
 		lua.DoString("calls = {} function G_Push:Update() calls[#calls + 1] = 'push Update' end function G_Push:OnDestroy() calls[#calls + 1] = 'push OnDestroy' end");
 		GameObject goPush = new GameObject("push");

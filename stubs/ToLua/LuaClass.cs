@@ -128,16 +128,9 @@ namespace LuaInterface
 			if (obj == null) {
 				return DynValue.Nil;
 			}
-			DynValue ret = null;
-			if (index.Type == DataType.String) {
-				LuaClass cls = state.classOf(obj.GetType());
-				ret = cls == null ? null : cls.get(state.newUserData(obj), index.String);
-				if (ret == null && obj is Enum && index.String == "ToInt") {
-					return DynValue.NewCallback((ctx, args) => DynValue.NewNumber(Convert.ToInt64(args[0].UserData.Object)));
-				}
-			}
-			// not registered: public members by reflection (e.g. JsonData's indexer, go.name)
-			return ret ?? reflectGet(obj, index) ?? DynValue.Nil;
+			LuaClass cls = index.Type == DataType.String ? state.classOf(obj.GetType()) : null;
+			DynValue ret = cls == null ? null : cls.get(state.newUserData(obj), index.String);
+			return ret ?? DynValue.Nil;
 		}
 
 		public bool SetIndex(Script script, object obj, DynValue index, DynValue value, bool isDirectIndexing)
@@ -147,74 +140,6 @@ namespace LuaInterface
 			}
 			LuaClass cls = state.classOf(obj.GetType());
 			return cls != null && cls.set(state.newUserData(obj), index.String, value);
-		}
-
-		const BindingFlags PUBLIC = BindingFlags.Public | BindingFlags.Instance;
-
-		// a public property, field, method or indexer of obj; null when none
-		DynValue reflectGet(object obj, DynValue index)
-		{
-			Type t = obj.GetType();
-			try {
-				if (index.Type == DataType.String) {
-					string strKey = index.String;
-					PropertyInfo p = t.GetProperty(strKey, PUBLIC);
-					if (p != null && p.GetIndexParameters().Length == 0) {
-						return LuaStack.toDyn(state, p.GetValue(obj, null));
-					}
-					FieldInfo f = t.GetField(strKey, PUBLIC);
-					if (f != null) {
-						return LuaStack.toDyn(state, f.GetValue(obj));
-					}
-					foreach (MethodInfo m in t.GetMethods(PUBLIC)) {
-						if (m.Name == strKey) {
-							return DynValue.NewCallback((ctx, args) => callMethod(t, strKey, args.GetArray()), strKey);
-						}
-					}
-				}
-			} catch (TargetInvocationException e) {
-				throw new ScriptRuntimeException(e.InnerException.Message);
-			} catch (AmbiguousMatchException) {
-			}
-			// obj[key] through an indexer taking a string or an int (lists count from 1); a missing
-			// key is nil
-			try {
-				bool bNumber = index.Type == DataType.Number;
-				foreach (PropertyInfo item in t.GetProperties(PUBLIC)) {
-					ParameterInfo[] ps = item.GetIndexParameters();
-					if (ps.Length != 1 || ps[0].ParameterType != (bNumber ? typeof(int) : typeof(string))) {
-						continue;
-					}
-					object key = bNumber ? (object)((int)index.Number - (obj is System.Collections.IList ? 1 : 0)) : index.CastToString();
-					return LuaStack.toDyn(state, item.GetValue(obj, new object[] { key }));
-				}
-			} catch (Exception) {
-				return null;
-			}
-			return null;
-		}
-
-		// self first, then the arguments; the first overload taking that many
-		DynValue callMethod(Type t, string strName, DynValue[] args)
-		{
-			object target = args.Length > 0 ? LuaStack.toObj(state, args[0]) : null;
-			foreach (MethodInfo m in t.GetMethods(PUBLIC)) {
-				ParameterInfo[] ps = m.GetParameters();
-				if (m.Name != strName || ps.Length != args.Length - 1) {
-					continue;
-				}
-				object[] objs = new object[ps.Length];
-				for (int i = 0; i < ps.Length; i++) {
-					objs[i] = LuaStack.changeType(LuaStack.toObj(state, args[i + 1]), ps[i].ParameterType);
-				}
-				try {
-					object ret = m.Invoke(target, objs);
-					return m.ReturnType == typeof(void) ? DynValue.Void : LuaStack.toDyn(state, ret);
-				} catch (TargetInvocationException e) {
-					throw new ScriptRuntimeException(e.InnerException.Message);
-				}
-			}
-			throw new ScriptRuntimeException(string.Format("no overload of {0}.{1} takes {2} arguments", t.Name, strName, args.Length - 1));
 		}
 
 		public string AsString(object obj)

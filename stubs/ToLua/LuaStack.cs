@@ -137,25 +137,6 @@ namespace LuaInterface
 			if (o is Enum) {
 				return state.newUserData(o);
 			}
-			// a JSON leaf goes as its plain value; objects and arrays stay userdata
-			if (o is LitJson.JsonData) {
-				LitJson.IJsonWrapper j = (LitJson.IJsonWrapper)o;
-				if (j.IsString) {
-					return DynValue.NewString(j.GetString());
-				}
-				if (j.IsInt) {
-					return DynValue.NewNumber(j.GetInt());
-				}
-				if (j.IsLong) {
-					return DynValue.NewNumber(j.GetLong());
-				}
-				if (j.IsDouble) {
-					return DynValue.NewNumber(j.GetDouble());
-				}
-				if (j.IsBoolean) {
-					return DynValue.NewBoolean(j.GetBoolean());
-				}
-			}
 			if (o is double || o is float || o is int || o is long || o is short || o is byte
 				|| o is sbyte || o is ushort || o is uint || o is ulong || o is decimal) {
 				return DynValue.NewNumber(Convert.ToDouble(o));

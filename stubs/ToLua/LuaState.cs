@@ -73,7 +73,7 @@ namespace LuaInterface
 			searchPaths.Remove(strPath.Replace('\\', '/').TrimEnd('/'));
 		}
 
-		// <dir>/<name>.lua with dots as folders; luaDir first, then added paths, then the package
+		// <dir>/<name>.lua with dots as folders; luaDir first, then the added paths
 		public string findFile(string strName)
 		{
 			string strRel = strName;
@@ -84,7 +84,6 @@ namespace LuaInterface
 			List<string> dirs = new List<string>();
 			dirs.Add(LuaConst.luaDir);
 			dirs.AddRange(searchPaths);
-			dirs.Add(UnityEngine.Application.dataPath + "/assets/Lua");
 			for (int i = 0; i < dirs.Count; i++) {
 				string strFile = dirs[i] + "/" + strRel;
 				if (File.Exists(strFile)) {

@@ -54,6 +54,11 @@ return TestProbe
 		UITexture texture = go.AddComponent<UITexture>();
 		lua["head"] = go.AddComponent<YZHead>();
 		lua["net"] = GameObject.Find("_Global").GetComponent<YZNetwork>();
+		GameObject goRes = new GameObject("imgRes");
+		UITexture texRes = goRes.AddComponent<UITexture>();
+		YZNetworkResource res = goRes.AddComponent<YZNetworkResource>();
+		typeof(YZNetworkResource).GetField("texHead", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(res, texRes);
+		lua["res"] = res;
 		Directory.CreateDirectory(TestHost.runPath + "/assets/res/user");
 		File.Copy(TestHost.strPackage + "/assets/res/user/boy.png", TestHost.runPath + "/assets/res/user/boy.png", true);
 		YZNetwork.startListener(true);
@@ -64,6 +69,7 @@ return TestProbe
 			got = nil
 			YZNetwork.regNetworkCmd(9301, function(data) got = data end)
 			head:load('boy', '')
+			res:load('res/user/boy.png', { x = 2, y = 2, z = 1 })
 			net:initNetWork()
 			local w = LitJson.JsonWriter.New()
 			w:WriteObjectStart() w:WritePropertyName('a') w:Write(1) w:WriteObjectEnd()
@@ -88,6 +94,8 @@ return TestProbe
 		TestHost.runFrames(1);
 		Assert.Equal("to lua", (string)((LitJson.JsonData)lua["got"])["msg"]);
 		Assert.Equal("boy.png", texture.mainTexture.name);
+		Assert.True(TestHost.runUntil(() => texRes.mainTexture != null, 2f));
+		Assert.Equal(new Vector3(2f, 2f, 1f), goRes.transform.localScale);
 	}
 
 	[Fact]

@@ -58,26 +58,6 @@ namespace GameServer
 			return frame.toClientBytes();
 		}
 
-		/// <summary>The bytes the client sends: big-endian ints, then gzipped as one member.</summary>
-		public byte[] toServerBytes()
-		{
-			byte[] body = Encoding.UTF8.GetBytes(strJson ?? string.Empty);
-			byte[] result = new byte[HEAD_LEN + body.Length];
-			result[0] = MAGIC_1;
-			result[1] = MAGIC_2;
-			int[] arrInts = { nVersion, nCmd, nSid, body.Length, nExt1, nExt2, nExt3, nExt4 };
-			for (int i = 0; i < arrInts.Length; i++) {
-				writeBigEndian(result, 2 + i * 4, arrInts[i]);
-			}
-			body.CopyTo(result, HEAD_LEN);
-			using (MemoryStream ms = new MemoryStream()) {
-				using (System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(ms, System.IO.Compression.CompressionLevel.Fastest, true)) {
-					gzip.Write(result, 0, result.Length);
-				}
-				return ms.ToArray();
-			}
-		}
-
 		/// <summary>
 		/// Reads one client frame from the decompressed stream. Null at end of stream; throws on a
 		/// bad magic or length.
@@ -121,14 +101,6 @@ namespace GameServer
 		static int readBigEndian(byte[] data, int nOffset)
 		{
 			return (data[nOffset] << 24) | (data[nOffset + 1] << 16) | (data[nOffset + 2] << 8) | data[nOffset + 3];
-		}
-
-		static void writeBigEndian(byte[] data, int nOffset, int nValue)
-		{
-			data[nOffset] = (byte)(nValue >> 24);
-			data[nOffset + 1] = (byte)(nValue >> 16);
-			data[nOffset + 2] = (byte)(nValue >> 8);
-			data[nOffset + 3] = (byte)nValue;
 		}
 	}
 }

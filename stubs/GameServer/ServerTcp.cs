@@ -15,8 +15,6 @@ namespace GameServer
 	{
 		public Socket socket;
 		public string strName;
-		/// <summary>The uid in ext1 of the client's last frame.</summary>
-		public volatile int nUID;
 		public object writeLock = new object();
 
 		public GameClient(Socket socket)
@@ -48,43 +46,10 @@ namespace GameServer
 
 		int nOrderCount = 0;
 
-		/// <summary>Number of connected game clients.</summary>
-		public int getClientCount()
-		{
-			lock (lockObj) { return listClients.Count; }
-		}
-
-		/// <summary>Waits until at least nCount clients are connected.</summary>
-		public bool waitForClients(int nCount, int nTimeoutMs)
-		{
-			DateTime endTime = DateTime.UtcNow.AddMilliseconds(nTimeoutMs);
-			while (getClientCount() < nCount) {
-				if (DateTime.UtcNow > endTime) return false;
-				Thread.Sleep(20);
-			}
-			return true;
-		}
-
 		/// <summary>The commands received so far, in order.</summary>
 		public List<int> getCommands()
 		{
 			lock (lockObj) { return new List<int>(listCommands); }
-		}
-
-		public void clearCommands()
-		{
-			lock (lockObj) { listCommands.Clear(); }
-		}
-
-		/// <summary>Waits until command nCmd has been received (since the last clearCommands).</summary>
-		public bool waitForCommand(int nCmd, int nTimeoutMs)
-		{
-			DateTime endTime = DateTime.UtcNow.AddMilliseconds(nTimeoutMs);
-			while (!getCommands().Contains(nCmd)) {
-				if (DateTime.UtcNow > endTime) return false;
-				Thread.Sleep(20);
-			}
-			return true;
 		}
 
 		/// <summary>Writes the bytes as they are, in one write, to every connected client. Returns the client count.</summary>
@@ -94,21 +59,6 @@ namespace GameServer
 			foreach (GameClient client in copyClients()) {
 				try {
 					client.write(data);
-					nSent++;
-				} catch (Exception ex) {
-					log("send failed to " + client.strName + ": " + ex.Message);
-				}
-			}
-			return nSent;
-		}
-
-		/// <summary>Sends one frame (sid 0) to every client, ext1 = each client's own uid.</summary>
-		public int sendFrame(int nCmd, string strJson)
-		{
-			int nSent = 0;
-			foreach (GameClient client in copyClients()) {
-				try {
-					client.write(Frame.makeClientFrame(nCmd, 0, client.nUID, strJson));
 					nSent++;
 				} catch (Exception ex) {
 					log("send failed to " + client.strName + ": " + ex.Message);
@@ -176,7 +126,6 @@ namespace GameServer
 
 		void handleFrame(GameClient client, Frame frame)
 		{
-			client.nUID = frame.nExt1;
 			lock (lockObj) { listCommands.Add(frame.nCmd); }
 			log("cmd " + frame.nCmd + " sid " + frame.nSid + " uid " + frame.nExt1 + " from " + client.strName
 				+ (frame.nCmd == CMD_HEARTBEAT ? string.Empty : " " + hideToken(frame.strJson)));

@@ -13,8 +13,6 @@ public class EventDelegate
 		callback = call;
 	}
 
-	public bool isValid { get { return callback != null; } }
-
 	public void Execute()
 	{
 		if (callback != null) {

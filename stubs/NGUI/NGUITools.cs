@@ -59,11 +59,4 @@ public static class NGUITools
 	public static void SetDirty(Object obj)
 	{
 	}
-
-	public static void SetActive(GameObject go, bool bActive)
-	{
-		if (go != null) {
-			go.SetActive(bActive);
-		}
-	}
 }

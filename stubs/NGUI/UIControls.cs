@@ -32,7 +32,6 @@ public class UIInput : UIRect
 {
 	[SerializeField] string mValue = string.Empty;
 	public List<EventDelegate> onFinishedInput = new List<EventDelegate>();
-	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	protected override int priority { get { return 3; } }
 
@@ -47,7 +46,6 @@ public class UIInput : UIRect
 			if (isShown) {
 				show(contentLine());
 			}
-			EventDelegate.Execute(onChange);
 		}
 	}
 
@@ -141,48 +139,17 @@ public class UIScrollView : MonoBehaviour
 {
 	float fPos;
 
-	public float scrollPos { get { return fPos; } }
-
 	public void scrollToPos(float fPercent)
 	{
 		fPos = Mathf.Clamp01(fPercent);
 	}
-
-	public void ResetPosition()
-	{
-		fPos = 0f;
-	}
 }
 
 /// <summary>
-/// Lays its active children in a column (or a row), one cell apart.
+/// A container of items; the scripts only clear it.
 /// </summary>
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	public bool bHorizontal;
-	public bool repositionNow;
-
-	void Update()
-	{
-		if (repositionNow) {
-			repositionNow = false;
-			Reposition();
-		}
-	}
-
-	public virtual void Reposition()
-	{
-		int nIndex = 0;
-		foreach (Transform tf in transform) {
-			if (!tf.gameObject.activeSelf) {
-				continue;
-			}
-			tf.localPosition = bHorizontal ? new Vector3(nIndex * cellWidth, 0f, 0f) : new Vector3(0f, -nIndex * cellHeight, 0f);
-			nIndex++;
-		}
-	}
 }
 
 public class UITable : UIGrid

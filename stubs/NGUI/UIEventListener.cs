@@ -9,9 +9,7 @@ public class UIEventListener : MonoBehaviour
 	public delegate void BoolDelegate(GameObject go, bool state);
 
 	public VoidDelegate onClick;
-	public VoidDelegate onDoubleClick;
 	public BoolDelegate onPress;
-	public BoolDelegate onSelect;
 
 	/// <summary>
 	/// The object's listener, added when it has none.

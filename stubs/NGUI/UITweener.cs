@@ -9,8 +9,6 @@ public abstract class UITweener : MonoBehaviour
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float fFactor;
 
-	public float tweenFactor { get { return fFactor; } }
-
 	/// <summary>
 	/// Applies the point fFactor (0 to 1) of the way from start to end.
 	/// </summary>
@@ -37,11 +35,6 @@ public abstract class UITweener : MonoBehaviour
 
 	public void Play()
 	{
-		PlayForward();
-	}
-
-	public void PlayForward()
-	{
 		if (fFactor >= 1f) {
 			fFactor = 0f;
 		}
@@ -51,11 +44,6 @@ public abstract class UITweener : MonoBehaviour
 	public void SetOnFinished(EventDelegate.Callback callback)
 	{
 		EventDelegate.Set(onFinished, callback);
-	}
-
-	public void AddOnFinished(EventDelegate.Callback callback)
-	{
-		EventDelegate.Add(onFinished, callback);
 	}
 }
 
@@ -67,30 +55,17 @@ public class TweenAlpha : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
-	public float value {
-		get {
-			UIWidget widget = GetComponent<UIWidget>();
-			if (widget != null) {
-				return widget.alpha;
-			}
-			UIPanel panel = GetComponent<UIPanel>();
-			return panel != null ? panel.alpha : 1f;
-		}
-		set {
-			UIWidget widget = GetComponent<UIWidget>();
-			if (widget != null) {
-				widget.alpha = value;
-			}
-			UIPanel panel = GetComponent<UIPanel>();
-			if (panel != null) {
-				panel.alpha = value;
-			}
-		}
-	}
-
 	protected override void onSample(float fFactor)
 	{
-		value = Mathf.Lerp(from, to, fFactor);
+		float fAlpha = Mathf.Lerp(from, to, fFactor);
+		UIWidget widget = GetComponent<UIWidget>();
+		if (widget != null) {
+			widget.alpha = fAlpha;
+		}
+		UIPanel panel = GetComponent<UIPanel>();
+		if (panel != null) {
+			panel.alpha = fAlpha;
+		}
 	}
 }
 

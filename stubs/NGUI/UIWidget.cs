@@ -73,11 +73,6 @@ public class UILabel : UIWidget
 		}
 	}
 
-	public int fontSize {
-		get { return mFontSize; }
-		set { mFontSize = value; }
-	}
-
 	public NGUIText.Alignment alignment {
 		get { return mAlignment; }
 		set { mAlignment = value; }

@@ -21,7 +21,6 @@ namespace LuaInterface
 		public Type type;
 		public Type baseType;
 		public string strName;
-		public bool bEnum;
 		public Table table;
 		public Dictionary<string, DynValue> funcs = new Dictionary<string, DynValue>();
 		public Dictionary<string, LuaCSFunction> csFuncs = new Dictionary<string, LuaCSFunction>();

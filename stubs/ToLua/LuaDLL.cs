@@ -32,11 +32,6 @@ namespace LuaInterface
 			LuaStack.get(L).push(DynValue.NewBoolean(bValue));
 		}
 
-		public static void lua_pushboolean(IntPtr L, int nValue)
-		{
-			LuaStack.get(L).push(DynValue.NewBoolean(nValue != 0));
-		}
-
 		public static void lua_pushstring(IntPtr L, string strValue)
 		{
 			LuaStack.get(L).push(strValue == null ? DynValue.Nil : DynValue.NewString(strValue));
@@ -50,11 +45,6 @@ namespace LuaInterface
 		public static void lua_pushinteger(IntPtr L, long nValue)
 		{
 			LuaStack.get(L).push(DynValue.NewNumber(nValue));
-		}
-
-		public static void lua_pushnil(IntPtr L)
-		{
-			LuaStack.get(L).push(DynValue.Nil);
 		}
 
 		public static double lua_tonumber(IntPtr L, int nPos)
@@ -71,11 +61,6 @@ namespace LuaInterface
 		public static int lua_isuserdata(IntPtr L, int nPos)
 		{
 			return LuaStack.get(L).at(nPos).Type == DataType.UserData ? 1 : 0;
-		}
-
-		public static int lua_isnil(IntPtr L, int nPos)
-		{
-			return LuaStack.get(L).at(nPos).IsNil() ? 1 : 0;
 		}
 
 		public static double luaL_checknumber(IntPtr L, int nPos)
@@ -99,11 +84,6 @@ namespace LuaInterface
 
 		// raises a Lua error: MoonSharp turns the exception into one, pcall catches it
 		public static int luaL_throw(IntPtr L, string strMsg)
-		{
-			throw new ScriptRuntimeException(strMsg);
-		}
-
-		public static int luaL_error(IntPtr L, string strMsg)
 		{
 			throw new ScriptRuntimeException(strMsg);
 		}
@@ -142,9 +122,6 @@ namespace LuaInterface
 		public static long tolua_checkint64(IntPtr L, int nPos)
 		{
 			DynValue v = LuaStack.get(L).at(nPos);
-			if (v.Type == DataType.UserData && v.UserData.Object is long) {
-				return (long)v.UserData.Object;
-			}
 			if (v.Type != DataType.Number) {
 				throw LuaStack.argError(nPos, "number", v);
 			}
@@ -153,22 +130,12 @@ namespace LuaInterface
 
 		public static long tolua_toint64(IntPtr L, int nPos)
 		{
-			DynValue v = LuaStack.get(L).at(nPos);
-			if (v.Type == DataType.UserData && v.UserData.Object is long) {
-				return (long)v.UserData.Object;
-			}
-			double? d = v.CastToNumber();
-			return d.HasValue ? (long)d.Value : 0;
+			return (long)lua_tonumber(L, nPos);
 		}
 
 		public static ulong tolua_touint64(IntPtr L, int nPos)
 		{
-			DynValue v = LuaStack.get(L).at(nPos);
-			if (v.Type == DataType.UserData && v.UserData.Object is ulong) {
-				return (ulong)v.UserData.Object;
-			}
-			double? d = v.CastToNumber();
-			return d.HasValue ? (ulong)d.Value : 0;
+			return (ulong)lua_tonumber(L, nPos);
 		}
 	}
 }

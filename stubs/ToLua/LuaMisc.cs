@@ -34,44 +34,30 @@ public class LuaLooper : UnityEngine.MonoBehaviour
 	}
 }
 
-// coroutine.start(func, ...), coroutine.wait(seconds), coroutine.step(), coroutine.stop(co)
+// coroutine.start(func, ...) and coroutine.wait(seconds)
 public static class LuaCoroutine
 {
 	public static void Register(LuaState state, UnityEngine.MonoBehaviour mb)
 	{
 		Script script = state.script;
 		Table co = script.Globals.Get("coroutine").Table;
-		HashSet<Coroutine> stopped = new HashSet<Coroutine>();
 		co["start"] = DynValue.NewCallback((ctx, args) => {
 			DynValue coValue = script.CreateCoroutine(args[0]);
-			mb.StartCoroutine(run(coValue.Coroutine, args.GetArray(1), stopped));
+			mb.StartCoroutine(run(coValue.Coroutine, args.GetArray(1)));
 			return coValue;
 		}, "start");
-		co["stop"] = DynValue.NewCallback((ctx, args) => {
-			if (args[0].Type == DataType.Thread) {
-				stopped.Add(args[0].Coroutine);
-			}
-			return DynValue.Void;
-		}, "stop");
 		// waiting yields a number (seconds) to run(); a plain yield waits one frame
-		script.DoString("function coroutine.wait(t) coroutine.yield(t or 0) end\n"
-			+ "function coroutine.step() coroutine.yield() end", null, "LuaCoroutine");
+		script.DoString("function coroutine.wait(t) coroutine.yield(t or 0) end", null, "LuaCoroutine");
 	}
 
-	static IEnumerator run(Coroutine co, DynValue[] args, HashSet<Coroutine> stopped)
+	static IEnumerator run(Coroutine co, DynValue[] args)
 	{
 		DynValue ret = resume(co, args);
 		while (ret != null && co.State == CoroutineState.Suspended) {
-			if (stopped.Remove(co)) {
-				yield break;
-			}
 			if (ret.Type == DataType.Number) {
 				yield return new UnityEngine.WaitForSeconds((float)ret.Number);
 			} else {
 				yield return null;
-			}
-			if (stopped.Remove(co)) {
-				yield break;
 			}
 			ret = resume(co, new DynValue[0]);
 		}

@@ -50,40 +50,9 @@ namespace LuaInterface
 			set { table.Set(strKey, LuaStack.toDyn(state, value)); }
 		}
 
-		public object this[int nKey]
-		{
-			get { return LuaStack.toObj(state, table.Get(nKey)); }
-			set { table.Set(nKey, LuaStack.toDyn(state, value)); }
-		}
-
-		public int Length { get { return table.Length; } }
-
 		public LuaFunction GetLuaFunction(string strName)
 		{
 			return LuaStack.toObj(state, state.index(value, strName)) as LuaFunction;
-		}
-
-		public T RawGet<T>(string strKey)
-		{
-			object o = LuaStack.toObj(state, table.RawGet(strKey));
-			return o is T ? (T)o : default(T);
-		}
-
-		public void Call(string strFunc, params object[] args)
-		{
-			LuaFunction f = GetLuaFunction(strFunc);
-			if (f != null) {
-				f.Call(args);
-			}
-		}
-
-		public object[] ToArray()
-		{
-			object[] objs = new object[table.Length];
-			for (int i = 0; i < objs.Length; i++) {
-				objs[i] = LuaStack.toObj(state, table.Get(i + 1));
-			}
-			return objs;
 		}
 
 		public LuaDictTable ToDictTable()
@@ -122,15 +91,6 @@ namespace LuaInterface
 				ht[pair.Key.CastToString()] = o;
 			}
 			return ht;
-		}
-
-		public Dictionary<string, object> ToDictionary()
-		{
-			Dictionary<string, object> dict = new Dictionary<string, object>();
-			foreach (DictionaryEntry de in ToHashtable()) {
-				dict[(string)de.Key] = de.Value;
-			}
-			return dict;
 		}
 
 		public void Dispose()
@@ -201,29 +161,9 @@ namespace LuaInterface
 			return invoke<R>(new object[0]);
 		}
 
-		public R Invoke<T1, R>(T1 arg1)
-		{
-			return invoke<R>(new object[] { arg1 });
-		}
-
-		public R Invoke<T1, T2, R>(T1 arg1, T2 arg2)
-		{
-			return invoke<R>(new object[] { arg1, arg2 });
-		}
-
-		public R Invoke<T1, T2, T3, R>(T1 arg1, T2 arg2, T3 arg3)
-		{
-			return invoke<R>(new object[] { arg1, arg2, arg3 });
-		}
-
 		public R Invoke<T1, T2, T3, T4, R>(T1 arg1, T2 arg2, T3 arg3, T4 arg4)
 		{
 			return invoke<R>(new object[] { arg1, arg2, arg3, arg4 });
-		}
-
-		public R Invoke<T1, T2, T3, T4, T5, R>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5)
-		{
-			return invoke<R>(new object[] { arg1, arg2, arg3, arg4, arg5 });
 		}
 
 		public override string ToString()

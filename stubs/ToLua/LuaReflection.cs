@@ -1,5 +1,5 @@
 // Stands for ToLua's LuaMethod, LuaField and LuaConstructor (reflection handed to Lua) and the
-// global functions tolua.getmethod / tolua.getfield / tolua.getconstructor / tolua.typeof.
+// global functions tolua.getmethod / tolua.getfield / tolua.getconstructor.
 using System;
 using System.Reflection;
 using MoonSharp.Interpreter;
@@ -160,10 +160,6 @@ namespace LuaInterface
 				ConstructorInfo c = type.GetConstructor(ALL, null, toTypes(args.GetArray(1)), null);
 				return c == null ? DynValue.Nil : state.newUserData(new LuaConstructor(c));
 			}, "getconstructor");
-			t["typeof"] = DynValue.NewCallback((ctx, args) => {
-				Type type = findType(args[0].CastToString());
-				return type == null ? DynValue.Nil : state.newUserData(type);
-			}, "typeof");
 			state.script.Globals["tolua"] = t;
 		}
 

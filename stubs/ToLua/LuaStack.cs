@@ -12,7 +12,6 @@ namespace LuaInterface
 
 		public LuaState state;
 		public IntPtr ptr;
-		int nArgs;
 		List<DynValue> values = new List<DynValue>();
 
 		public int nTop { get { return values.Count; } }
@@ -33,18 +32,11 @@ namespace LuaInterface
 			get { return frames.Count > 0; }
 		}
 
-		// the state of the call under way (the last started state when none)
-		public static LuaState current
-		{
-			get { return frames.Count > 0 ? frames[frames.Count - 1].state : LuaState.mainState; }
-		}
-
 		// runs a C# function as Lua calls it: args in, results out
 		public static DynValue call(LuaState state, LuaCSFunction fn, DynValue[] args)
 		{
 			LuaStack frame = new LuaStack();
 			frame.state = state;
-			frame.nArgs = args.Length;
 			frame.values.AddRange(args);
 			frames.Add(frame);
 			frame.ptr = (IntPtr)frames.Count;

@@ -68,11 +68,6 @@ namespace LuaInterface
 			}
 		}
 
-		public void RemoveSeachPath(string strPath)
-		{
-			searchPaths.Remove(strPath.Replace('\\', '/').TrimEnd('/'));
-		}
-
 		// <dir>/<name>.lua with dots as folders; luaDir first, then the added paths
 		public string findFile(string strName)
 		{
@@ -141,15 +136,6 @@ namespace LuaInterface
 				throw new LuaException(e.DecoratedMessage ?? e.Message, e);
 			}
 			return toObjects(ret);
-		}
-
-		public object[] DoFile(string strName)
-		{
-			string strFile = File.Exists(strName) ? strName : findFile(strName);
-			if (strFile == null) {
-				throw new LuaException("file not found: " + strName);
-			}
-			return DoString(File.ReadAllText(strFile), Path.GetFileName(strFile));
 		}
 
 		internal object[] toObjects(DynValue ret)
@@ -236,10 +222,6 @@ namespace LuaInterface
 		{
 		}
 
-		public void Collect()
-		{
-		}
-
 		public void Dispose()
 		{
 			loaded.Clear();
@@ -308,7 +290,7 @@ namespace LuaInterface
 
 		public void BeginEnum(Type t)
 		{
-			beginClass(t, null, t.Name).bEnum = true;
+			beginClass(t, null, t.Name);
 		}
 
 		public void EndEnum()
@@ -368,13 +350,6 @@ namespace LuaInterface
 				classByType.TryGetValue(tt, out cls);
 			}
 			classCache[t] = cls;
-			return cls;
-		}
-
-		internal LuaClass classByTypeOnly(Type t)
-		{
-			LuaClass cls;
-			classByType.TryGetValue(t, out cls);
 			return cls;
 		}
 

@@ -71,11 +71,6 @@ namespace LuaInterface
 			Push(L, (object)o);
 		}
 
-		public static void PushValue<T>(IntPtr L, T o) where T : struct
-		{
-			Push(L, (object)o);
-		}
-
 		#endregion
 
 		#region read
@@ -155,19 +150,6 @@ namespace LuaInterface
 				throw LuaStack.argError(nPos, "table", v);
 			}
 			return new LuaTable(f.state, v);
-		}
-
-		public static LuaFunction CheckLuaFunction(IntPtr L, int nPos)
-		{
-			LuaStack f = frame(L);
-			DynValue v = f.at(nPos);
-			if (v.IsNil()) {
-				return null;
-			}
-			if (v.Type != DataType.Function && v.Type != DataType.ClrFunction) {
-				throw LuaStack.argError(nPos, "function", v);
-			}
-			return new LuaFunction(f.state, v);
 		}
 
 		// a Lua function made into a delegate of type t (DelegateFactory); nil gives null
@@ -303,21 +285,6 @@ namespace LuaInterface
 			return CheckTypes<T1, T2>(L, nPos) && CheckType<T3>(L, nPos + 2);
 		}
 
-		public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int nPos)
-		{
-			return CheckTypes<T1, T2, T3>(L, nPos) && CheckType<T4>(L, nPos + 3);
-		}
-
-		public static bool CheckTypes<T1, T2, T3, T4, T5>(IntPtr L, int nPos)
-		{
-			return CheckTypes<T1, T2, T3, T4>(L, nPos) && CheckType<T5>(L, nPos + 4);
-		}
-
-		public static bool CheckTypes<T1, T2, T3, T4, T5, T6>(IntPtr L, int nPos)
-		{
-			return CheckTypes<T1, T2, T3, T4, T5>(L, nPos) && CheckType<T6>(L, nPos + 5);
-		}
-
 		// an enum value object of exactly that enum type
 		public static bool CheckEnumType(Type t, IntPtr L, int nPos)
 		{
@@ -337,6 +304,5 @@ namespace LuaInterface
 	{
 		public static Action<IntPtr, T> Push = (L, o) => ToLua.Push(L, (object)o);
 		public static Func<IntPtr, int, T> To = (L, nPos) => (T)LuaStack.changeType(ToLua.ToObject(L, nPos), typeof(T));
-		public static Func<IntPtr, int, T> Check = (L, nPos) => (T)LuaStack.changeType(ToLua.CheckObject(L, nPos, typeof(object)), typeof(T));
 	}
 }

@@ -39,8 +39,7 @@ public class AudioImageTests
 	{
 		TestHost.init();
 		TestHost.startServer();
-		Directory.CreateDirectory(TestHost.runPath + "/assets/res/user");
-		File.Copy(TestHost.strPackage + "/assets/res/user/boy.png", TestHost.runPath + "/assets/res/user/boy.png", true);
+		TestHost.extract("res/user/boy.png");
 		string strUrl = "http://gameserver.cardgame.example/patti/game_test/res/user/boy.png";
 		string strCache = YZTools.getDownloadPath() + YZTools.md5(strUrl) + ".png";
 		File.Delete(strCache);
@@ -64,8 +63,7 @@ public class AudioImageTests
 	public void networkResourceLoadsARunFolderImageWithAScaleAndLeavesAMissingOneAlone()
 	{
 		TestHost.init();
-		Directory.CreateDirectory(TestHost.runPath + "/assets/res/user");
-		File.Copy(TestHost.strPackage + "/assets/res/user/boy.png", TestHost.runPath + "/assets/res/user/boy.png", true);
+		TestHost.extract("res/user/boy.png");
 		GameObject go = new GameObject("imgRes");
 		UITexture texture = go.AddComponent<UITexture>();
 		YZNetworkResource res = go.AddComponent<YZNetworkResource>();

@@ -18,7 +18,7 @@ public class LoginSceneTests
 		System.Threading.Thread.Sleep(500);
 		YZUserInfo.getInstance().clearUID();
 		if (bFreshRunFolder) {
-			LoginHost.setPaths(TestHost.strPackage, Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+			LoginHost.setPaths(TestHost.strPackage, TestHost.newRunFolder());
 		}
 		int nOpened = 0;
 		Action onOpen = () => nOpened++;
@@ -61,7 +61,7 @@ public class LoginSceneTests
 	[Fact]
 	public void extractionFillsTheRunFolderWithProgressAndLeavesUserDbAlone()
 	{
-		string strRun = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		string strRun = TestHost.newRunFolder();
 		Directory.CreateDirectory(strRun + "/assets");
 		// A local user.db newer than the package's, which YZDatabase.init keeps.
 		File.Copy(TestHost.strPackage + "/assets/user.db", strRun + "/assets/user.db");

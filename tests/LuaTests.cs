@@ -32,7 +32,7 @@ return TestProbe
 		TestHost.init();
 		Directory.CreateDirectory(LuaConst.luaDir);
 		foreach (string strFile in Directory.GetFiles(TestHost.strPackage + "/assets/Lua")) {
-			File.Copy(strFile, Path.Combine(LuaConst.luaDir, Path.GetFileName(strFile)), true);
+			TestHost.extract("Lua/" + Path.GetFileName(strFile));
 		}
 		File.WriteAllText(Path.Combine(LuaConst.luaDir, "TestProbe.lua"), PROBE);
 		YZGlobal.instance.init();
@@ -59,8 +59,7 @@ return TestProbe
 		YZNetworkResource res = goRes.AddComponent<YZNetworkResource>();
 		typeof(YZNetworkResource).GetField("texHead", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(res, texRes);
 		lua["res"] = res;
-		Directory.CreateDirectory(TestHost.runPath + "/assets/res/user");
-		File.Copy(TestHost.strPackage + "/assets/res/user/boy.png", TestHost.runPath + "/assets/res/user/boy.png", true);
+		TestHost.extract("res/user/boy.png");
 		YZNetwork.startListener(true);
 
 		object[] results = lua.DoString(@"

@@ -19,8 +19,7 @@ public static class TestHost
 	{
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + SERVER_HTTP_PORT);
 		strPackage = LoginHost.findPackage();
-		string strRun = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-		LoginHost.setPaths(strPackage, strRun);
+		LoginHost.setPaths(strPackage, newRunFolder());
 		Engine.onShow = null;
 	}
 
@@ -36,6 +35,21 @@ public static class TestHost
 	}
 
 	public static string runPath { get { return Application.persistentDataPath; } }
+
+	public static string newRunFolder()
+	{
+		return Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Copies a file of the package's assets into the run folder, as extraction does.
+	/// </summary>
+	public static void extract(string strRelative)
+	{
+		string strDest = Path.Combine(runPath, "assets", strRelative);
+		Directory.CreateDirectory(Path.GetDirectoryName(strDest));
+		File.Copy(Path.Combine(strPackage, "assets", strRelative), strDest, true);
+	}
 
 	/// <summary>
 	/// The server serving files from the package's assets; started once and kept.

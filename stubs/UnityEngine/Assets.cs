@@ -201,7 +201,5 @@ namespace UnityEngine
 				return list.ToArray();
 			}
 		}
-
-		public static Camera main { get { Camera[] cameras = allCameras; return cameras.Length > 0 ? cameras[0] : null; } }
 	}
 }

@@ -23,14 +23,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type kType) { return go.GetComponent(kType); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { go.GetComponentsInChildren<T>(includeInactive, result); }
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 	}
 
-	public class Transform : Component, IEnumerable<Transform>
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		Transform tfParent;
@@ -40,11 +37,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles;
 
 		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
-
-		public Vector3 position {
-			get { return tfParent == null ? localPosition : tfParent.position + localPosition; }
-			set { localPosition = tfParent == null ? value : value - tfParent.position; }
-		}
 
 		public Transform parent {
 			get { return tfParent; }
@@ -115,20 +107,6 @@ namespace UnityEngine
 			return tfCurrent;
 		}
 
-		public Transform Find(string name)
-		{
-			return FindChild(name);
-		}
-
-		public IEnumerator<Transform> GetEnumerator()
-		{
-			return children.GetEnumerator();
-		}
-
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-		{
-			return children.GetEnumerator();
-		}
 	}
 
 	public class Behaviour : Component

@@ -344,11 +344,6 @@ namespace UnityEngine
 			listInvoke.RemoveAll((item) => item.mb == (object)mb && (strMethod == null || item.strMethod == strMethod));
 		}
 
-		internal static bool isInvoking(MonoBehaviour mb, string strMethod)
-		{
-			return listInvoke.Exists((item) => item.mb == (object)mb && item.strMethod == strMethod);
-		}
-
 		static void runInvokes()
 		{
 			foreach (InvokeItem item in listInvoke.ToArray()) {

@@ -105,13 +105,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			List<T> list = new List<T>();
-			GetComponentsInChildren<T>(false, list);
-			return list.Count > 0 ? list[0] : default(T);
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> list = new List<T>();

@@ -50,16 +50,6 @@ namespace UnityEngine
 			Engine.stopCoroutines(this, (co) => co.strName == methodName);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Engine.stopCoroutines(this, (co) => co.routine == routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.stopCoroutines(this, (co) => co == routine);
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.stopCoroutines(this, (co) => true);
@@ -78,16 +68,6 @@ namespace UnityEngine
 		public void CancelInvoke()
 		{
 			Engine.cancelInvoke(this, null);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.isInvoking(this, methodName);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 

@@ -66,16 +66,6 @@ namespace UnityEngine
 			Engine.destroyLater(obj);
 		}
 
-		public static void Destroy(Object obj, float fDelay)
-		{
-			Engine.destroyLater(obj);
-		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			Engine.destroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			if ((object)obj != null) {
@@ -150,7 +140,4 @@ namespace UnityEngine
 		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class HideInInspector : Attribute { }
 }

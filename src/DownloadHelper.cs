@@ -72,7 +72,13 @@ public class DownloadHelper {
 			isDone = true;
 			return;
 		}
-		HttpWebResponse response = request.EndGetResponse (ar) as HttpWebResponse;
+		HttpWebResponse response;
+		try {
+			response = request.EndGetResponse (ar) as HttpWebResponse;
+		} catch(WebException e) {
+			// An answer that is not 200 throws here: the check below takes it.
+			response = e.Response as HttpWebResponse;
+		}
 		if(response.StatusCode != HttpStatusCode.OK) {
 			response.Close();
 			error = "response error!";

@@ -114,7 +114,7 @@ public class UIGridEx : MonoBehaviour
             }
         }
 
-		widget.height = nHeight < nMinHeight ? nMinHeight : nHeight;
+		widget.height = -nHeight < nMinHeight ? nMinHeight : -nHeight;
     }
 
 	public void deleteItem( string strKey )

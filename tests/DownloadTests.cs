@@ -37,13 +37,16 @@ public class DownloadTests
 		DownloadPools pools = startPool();
 		string strMD5 = YZTools.md5file(TestHost.strPackage + "/assets/res/user/boy.png");
 		string strDest = TestHost.runPath + "/dl/right.png";
-		int nWrongCalls = 0;
+		int nWrongCalls = 0, nMissingCalls = 0;
 
+		// A file the server lacks (404) fails like a wrong MD5, and the tasks behind it go on.
+		pools.addTask(new DownloadTask(YZTools.getUpdateFileUrl("cardgame.example", "res/user/none.png"), TestHost.runPath + "/dl/none.png", "fedcba9876543210fedcba9876543210", () => nMissingCalls++));
 		pools.addTask(new DownloadTask(FILE_URL, strDest, strMD5));
 		pools.addTask(new DownloadTask(FILE_URL, TestHost.runPath + "/dl/wrong.png", "0123456789abcdef0123456789abcdef", () => nWrongCalls++));
 
-		Assert.True(TestHost.runUntil(() => pools.isDownloadFinished(strMD5) && nWrongCalls >= 2));
+		Assert.True(TestHost.runUntil(() => pools.isDownloadFinished(strMD5) && nWrongCalls >= 2 && nMissingCalls >= 2));
 		Assert.True(File.Exists(strDest));
+		Assert.False(File.Exists(TestHost.runPath + "/dl/none.png"));
 		Assert.Equal(1, pools.getFinishedCount());
 		pausePool(pools);
 	}

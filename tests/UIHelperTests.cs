@@ -159,12 +159,14 @@ public class UIHelperTests
 		grid.reposition();
 
 		Assert.Equal(-100f, itemC.transform.localPosition.y);
+		Assert.Equal(130, widget.height);
 		Assert.Equal(2f / 3f, grid.getItemPercent("b"), 3);
 		Assert.Equal(-1f, grid.getItemPercent("none"));
 
 		grid.deleteItem("b");
 		grid.reposition();
 		Assert.Equal(-40f, itemC.transform.localPosition.y);
+		Assert.Equal(100, widget.height);
 		Assert.Same(itemC, grid.getItem<GridItem>("c"));
 
 		grid.clearList();

@@ -115,6 +115,8 @@ public class LoginSceneTests
 			TestHost.runFrames(1);
 			LoginHost.execute("click btnSure");
 			Assert.True(TestHost.runUntil(() => SocketClient.GetInstance().isConnect() && confirmText() == null));
+			// The connect starts its loops after this; the next test's stop must come after them.
+			System.Threading.Thread.Sleep(500);
 			Assert.Equal("cardgame.example", Constant.SERVER_DOMAIN);
 		} finally {
 			server.bMaintenance = false;

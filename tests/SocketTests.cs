@@ -118,6 +118,8 @@ public class SocketTests
 
 			server.Start();
 			strToken = null;
+			// A user reads the widget before the click; the loops the heartbeat stopped end first.
+			Thread.Sleep(500);
 			Assert.Null(LoginHost.execute("click btnSure"));
 			Assert.True(TestHost.runUntil(() => strToken != null));
 			Assert.Equal("tok-4242", strToken);

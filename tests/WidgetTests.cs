@@ -113,6 +113,8 @@ public class WidgetTests
 			Assert.False(global("NetworkErrorWidget").activeSelf);
 		} finally {
 			YZEvent.unregEvent<Action>(111, onReconnect);
+			// The connect that 111 started ends first; a stop before its loops start misses them.
+			System.Threading.Thread.Sleep(500);
 			SocketClient.GetInstance().stop();
 		}
 	}

@@ -41,7 +41,7 @@ public class CompatibilityIP
                         {
                             IPHostEntry addrInfo = Dns.GetHostEntry(serverIp);
                             newServerIp = addrInfo.AddressList[0].ToString();
-                            if (newServerIp.IndexOf("::") > 0)
+                            if (addrInfo.AddressList[0].AddressFamily == AddressFamily.InterNetworkV6)
                             {
                                 newServerAddressFamily = AddressFamily.InterNetworkV6;
                             }

@@ -3,7 +3,7 @@ public class ConvertUtil
 
     public static int coverJavaByteToInt(byte[] bytes, bool asc)
     {
-        char[] results = System.Text.Encoding.ASCII.GetChars(bytes);
+        byte[] results = bytes;
         int n = 0;
 
         n |= (results[0] & 0xff) << 24;

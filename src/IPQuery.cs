@@ -14,10 +14,11 @@ public class IPQuery
     public string getHtml(string strUrl)
     {
         System.Net.ServicePointManager.ServerCertificateValidationCallback = delegate(object a, X509Certificate b, X509Chain c, SslPolicyErrors d) { return d == SslPolicyErrors.None; };
-        string html = string.Empty; WebClientEx client = new WebClientEx(); 
+        string html = string.Empty;
+        using (WebClientEx client = new WebClientEx())
         // Blocks the calling thread until the whole response has been read.
-        Stream data = client.OpenRead(strUrl);
-        StreamReader sr = new StreamReader(data, System.Text.Encoding.GetEncoding("UTF-8")); html = sr.ReadToEnd(); data.Close();   
+        using (Stream data = client.OpenRead(strUrl))
+        using (StreamReader sr = new StreamReader(data, System.Text.Encoding.GetEncoding("UTF-8"))) { html = sr.ReadToEnd(); }
         return html;
     }
 

@@ -69,7 +69,7 @@ public class  Message
         if (strJson != null)
         {
             // The length is the UTF-8 byte count, so a multibyte character adds more than one.
-            jsonBody = Encoding.UTF8.GetBytes(strJson.Replace("\\",string.Empty));
+            jsonBody = Encoding.UTF8.GetBytes(strJson);
             bodyLength = jsonBody.Length;
         }
 

@@ -8,6 +8,7 @@ using System.Collections;
 using LitJson;
 using ICSharpCode.SharpZipLib.GZip;
 using System.IO;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Singleton that runs separate connect, receive, send and heartbeat threads over one socket.
@@ -100,7 +101,7 @@ public class SocketClient : Constant
         bAbortHeart = true;
         heartEvent.Set();
 
-        if (socket != null && socket.Connected)
+        if (socket != null)
         {
             socket.Close();
             socket = null;
@@ -119,7 +120,6 @@ public class SocketClient : Constant
 
     public void connect()
     {
-        bConnecting = false;
 	    if(bConnecting || (socket != null && socket.Connected)){
 		    return;
 	    }
@@ -179,6 +179,11 @@ public class SocketClient : Constant
                 {
                     bConnected = false;
                     write(IpEx.Message);
+                }
+                // A connect that failed or did not finish in time is closed, so it cannot complete later.
+                if (!bConnected && socket != null)
+                {
+                    socket.Close();
                 }
             
         }
@@ -244,7 +249,7 @@ public class SocketClient : Constant
 
     /// <summary>
     /// Polls every 100 ms and keeps at most one BeginReceive pending, guarded by bRecving. Each
-    /// receive waits up to 5 s.
+    /// receive is waited for until its callback or stop() sets recvEvent.
     /// </summary>
     void receiveData()
     {
@@ -265,7 +270,7 @@ public class SocketClient : Constant
             {
                 recvEvent.Reset();
                 socket.BeginReceive(state.buffer, 0, state.buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallBack), state);
-                recvEvent.WaitOne(5000);
+                recvEvent.WaitOne();
                 if (bAbortRecv)
                 {
                     bAbortRecv = true;
@@ -569,7 +574,7 @@ public class SocketClient : Constant
 
                 socket.BeginSend(sendData, 0, sendData.Length, SocketFlags.None,
                                                             new AsyncCallback(SendCallBack), state);
-                sendEvent.WaitOne(COMM_CREATE_RECHARGE_ORDER);
+                sendEvent.WaitOne(2000);
                 if (bAbortSend)
                 {
                     bSending = false;
@@ -619,7 +624,8 @@ public class SocketClient : Constant
 
     // 过滤双引号
     string filterChar(string value){
-		// Only double quotes are escaped.
+		// Backslashes and double quotes are escaped, and control characters become \u escapes.
+		value = Regex.Replace(value.Replace("\\", "\\\\"), "[\\x00-\\x1f]", (m) => "\\u" + ((int)m.Value[0]).ToString("x4"));
 		if (value.Contains("\"")) {
 			return value.Replace("\"","\\\"");
 		}

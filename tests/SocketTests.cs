@@ -70,6 +70,14 @@ public class SocketTests
 			server.sendRaw(split[20..]);
 			Assert.True(TestHost.runUntil(() => listGot.Count == 4));
 			Assert.Equal("whole", listGot[3]);
+
+			// Quotes, backslashes and control characters in a value reach the server unchanged.
+			data["platuid"] = "say \"hi\" C:\\d\n\\u0041";
+			YZNetwork.sendNetworkCmd(1000, data);
+			Assert.True(TestHost.runUntil(() => listGot.Count == 5));
+			Assert.Equal("say \"hi\" C:\\d\n\\u0041", listGot[4]);
+			// An int with bytes above 127 converts back from its bytes.
+			Assert.Equal(-200, ConvertUtil.coverJavaByteToInt(ConvertUtil.coverIntToBytes(-200), false));
 		} finally {
 			YZNetwork.unregNetworkCmd(1000, onUser);
 			YZNetwork.unregNetworkCmd(9401, onProbe);

@@ -125,7 +125,9 @@ public class ConstantWrap
 	{
 		try
 		{
-			Constant obj = (Constant)LuaInterface.ToLua.CheckObject(L, 1, typeof(Constant));
+			// Index 1 is the library table; the event belongs to the socket client, the Constant
+			// that raises it.
+			Constant obj = SocketClient.GetInstance();
 			LuaInterface.EventObject arg0 = null;
 
 			// Only the EventObject made by += or -= is userdata, so a plain assignment is rejected

@@ -95,6 +95,11 @@ return TestProbe
 		Assert.Equal("boy.png", texture.mainTexture.name);
 		Assert.True(TestHost.runUntil(() => texRes.mainTexture != null, 2f));
 		Assert.Equal(new Vector3(2f, 2f, 1f), goRes.transform.localScale);
+
+		lua.DoString("function onRecv(msg) recv = true end Constant.callback_onRecvData = Constant.callback_onRecvData + onRecv");
+		typeof(Constant).GetMethod("handleCallback", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(SocketClient.GetInstance(), new object[] { new Message(9302, 1, "{}") });
+		lua.DoString("Constant.callback_onRecvData = Constant.callback_onRecvData - onRecv");
+		Assert.Equal(true, lua["recv"]);
 	}
 
 	[Fact]

@@ -2,15 +2,13 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Registers its values into the same SDKCommand enum table that SDKCommandWrap also uses.
+/// Lua binding for SDKDataType, giving scripts each data type as a read-only field plus IntToEnum.
 /// </summary>
 public class SDKDataTypeWrap
 {
     public static void Register(LuaInterface.LuaState L)
     {
-        // The names kLogin and kLoginCallback also appear in SDKCommandWrap. Whichever binder
-        // registers later supplies the getter Lua sees for those names.
-        L.BeginEnum(typeof(SDKCommand));
+        L.BeginEnum(typeof(SDKDataType));
         L.RegVar("kReady", get_kReady, null);
         L.RegVar("kLogin", get_kLogin, null);
         L.RegVar("kLoginCallback", get_kLoginCallback, null);
@@ -30,127 +28,136 @@ public class SDKDataTypeWrap
         L.RegVar("kInviteCodeCallback", get_kInviteCodeCallback, null);
         L.RegFunction("IntToEnum", IntToEnum);
         L.EndEnum();
-        // Assigning these static hooks again replaces whatever SDKCommandWrap set, so the binder
-        // registered last owns them.
-        TypeTraits<SDKCommand>.Check = CheckType;
-        StackTraits<SDKCommand>.Push = Push;
+        TypeTraits<SDKDataType>.Check = CheckType;
+        StackTraits<SDKDataType>.Push = Push;
     }
 
-    static void Push(IntPtr L, SDKCommand arg)
+    static void Push(IntPtr L, SDKDataType arg)
     {
         ToLua.Push(L, arg);
     }
 
     static bool CheckType(IntPtr L, int pos)
     {
-        return TypeChecker.CheckEnumType(typeof(SDKCommand), L, pos);
+        return TypeChecker.CheckEnumType(typeof(SDKDataType), L, pos);
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kReady(IntPtr L)
     {
-        // Reading kReady from Lua gives the SDKCommand value kCheckAutoLogin.
-        ToLua.Push(L, SDKCommand.kCheckAutoLogin);
+        ToLua.Push(L, SDKDataType.kReady);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kLogin(IntPtr L)
     {
-        ToLua.Push(L, SDKCommand.kLogin);
+        ToLua.Push(L, SDKDataType.kLogin);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kLoginCallback(IntPtr L)
     {
-        ToLua.Push(L, SDKCommand.kLoginCallback);
+        ToLua.Push(L, SDKDataType.kLoginCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kShare(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kShare);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kShareCallback(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kShareCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kOpenWifiSetting(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kOpenWifiSetting);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kChangeUserIcon(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kChangeUserIcon);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kChangeUserIconCallback(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kChangeUserIconCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kSwitchAccount(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kSwitchAccount);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kInviteFriend(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kInviteFriend);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kInviteFriendCallback(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kInviteFriendCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kPlayAd(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kPlayAd);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kPlayAdCallback(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kPlayAdCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kNoUpdateApkCallback(IntPtr L)
     {
-        // Reading kNoUpdateApkCallback from Lua gives the SDKCommand value kCheckForceUpgrade.
-        ToLua.Push(L, SDKCommand.kCheckForceUpgrade);
+        ToLua.Push(L, SDKDataType.kNoUpdateApkCallback);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kGenerateInfo(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kGenerateInfo);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kCopyText(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kCopyText);
         return 1;
     }
 
     [MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
     static int get_kInviteCodeCallback(IntPtr L)
     {
+        ToLua.Push(L, SDKDataType.kInviteCodeCallback);
         return 1;
     }
 
@@ -160,7 +167,7 @@ public class SDKDataTypeWrap
         // The value is truncated like the other IntToEnum functions and is not checked against
         // declared members.
         int arg0 = (int)LuaDLL.lua_tonumber(L, 1);
-        SDKCommand o = (SDKCommand)arg0;
+        SDKDataType o = (SDKDataType)arg0;
         ToLua.Push(L, o);
         return 1;
     }

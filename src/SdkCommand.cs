@@ -11,3 +11,27 @@ public enum SDKCommand
 	kFlushUIFinished = 12,
 	kExecuteRecharge = 1300,
 }
+
+/// <summary>
+/// The SDK data types, given to Lua by SDKDataTypeWrap.
+/// </summary>
+public enum SDKDataType
+{
+	kReady,
+	kLogin,
+	kLoginCallback,
+	kShare,
+	kShareCallback,
+	kOpenWifiSetting,
+	kChangeUserIcon,
+	kChangeUserIconCallback,
+	kSwitchAccount,
+	kInviteFriend,
+	kInviteFriendCallback,
+	kPlayAd,
+	kPlayAdCallback,
+	kNoUpdateApkCallback,
+	kGenerateInfo,
+	kCopyText,
+	kInviteCodeCallback,
+}

@@ -100,6 +100,8 @@ return TestProbe
 		typeof(Constant).GetMethod("handleCallback", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(SocketClient.GetInstance(), new object[] { new Message(9302, 1, "{}") });
 		lua.DoString("Constant.callback_onRecvData = Constant.callback_onRecvData - onRecv");
 		Assert.Equal(true, lua["recv"]);
+		object[] sdk = lua.DoString("return tostring(SDKDataType.kReady), tostring(SDKDataType.kNoUpdateApkCallback), SDKCommand.kReady == nil");
+		Assert.Equal(new object[] { "kReady", "kNoUpdateApkCallback", true }, sdk);
 	}
 
 	[Fact]

@@ -93,6 +93,10 @@ public class YZLuaBehaviour : MonoBehaviour {
 			start.Dispose();
 			start = null;
 		}
+		if (update != null) {
+			update.Dispose();
+			update = null;
+		}
         if (onEnable != null) {
 			onEnable.Dispose();
 			onEnable = null;

@@ -90,6 +90,8 @@ public class YZLuaManager : MonoBehaviour {
             return null;
         }
         LuaTable luaObj = newFunc.Invoke<LuaTable, MonoBehaviour, GameObject, Transform, LuaTable>(obj, monoTarget, goTarget, tfTarget);
+        newFunc.Dispose();
+        obj.Dispose();
 
         return luaObj;
     }
@@ -129,7 +131,7 @@ public class YZLuaManager : MonoBehaviour {
         }
     }
 
-    void OnDestory() {
+    void OnDestroy() {
         if (resLoad != null) {
             resLoad.Dispose();
             resLoad = null;

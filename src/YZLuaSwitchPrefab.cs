@@ -109,6 +109,10 @@ public class YZLuaSwitchPrefab : MonoBehaviour {
 			start.Dispose();
 			start = null;
 		}
+		if (update != null) {
+			update.Dispose();
+			update = null;
+		}
         if (onEnable != null) {
 			onEnable.Dispose();
 			onEnable = null;

@@ -13,13 +13,14 @@ public enum SDKCommand
 }
 
 /// <summary>
-/// The SDK data types, given to Lua by SDKDataTypeWrap.
+/// The SDK data types, given to Lua by SDKDataTypeWrap. kReady, kLogin, kLoginCallback and
+/// kNoUpdateApkCallback keep the numbers the wrap gave them; the others follow on.
 /// </summary>
 public enum SDKDataType
 {
-	kReady,
-	kLogin,
-	kLoginCallback,
+	kReady = 0,
+	kLogin = 1,
+	kLoginCallback = 100,
 	kShare,
 	kShareCallback,
 	kOpenWifiSetting,
@@ -30,7 +31,7 @@ public enum SDKDataType
 	kInviteFriendCallback,
 	kPlayAd,
 	kPlayAdCallback,
-	kNoUpdateApkCallback,
+	kNoUpdateApkCallback = 800,
 	kGenerateInfo,
 	kCopyText,
 	kInviteCodeCallback,

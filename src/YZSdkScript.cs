@@ -59,10 +59,12 @@ public class YZSdkScript : MonoBehaviour
 		string strJsonData = sdkData.getJsonData();
 		YZDebug.Log("调用SDK-->" + strJsonData);
 
-		using (AndroidJavaClass cls = new AndroidJavaClass(strAndroidClassName))
-		{
-			cls.CallStatic(strFunctionName, strJsonData);
-		}
+		YZTools.androidExecute(() => {
+			using (AndroidJavaClass cls = new AndroidJavaClass(strAndroidClassName))
+			{
+				cls.CallStatic(strFunctionName, strJsonData);
+			}
+		});
 
 		YZTools.iosExecute(() => {
 			_callSDKFunction(strJsonData);

@@ -243,7 +243,7 @@ public class YZWidget : MonoBehaviour {
 	// sort panel function
 	private int sortPanel(UIPanel x, UIPanel y)
 	{
-		return (x.depth > y.depth) ? 1 : -1;
+		return x.depth.CompareTo(y.depth);
 	}
 	
 	/// <summary>
@@ -316,8 +316,9 @@ public class YZWidget : MonoBehaviour {
 				
 				// If the load fails, the callback is never called.
 				if(goPrefab != null) {
-					// Caching the prefab makes later shows synchronous.
-					dictPrefab.Add(strPrefabName, goPrefab);
+					// Caching the prefab makes later shows synchronous; a second load of the same
+					// name that overlapped this one replaces the entry.
+					dictPrefab[strPrefabName] = goPrefab;
 					tempWidget = addWidget(goPrefab, bUseMask, () => {
 						if(bMaskClickHide) {
 							hideBundleWidget(strPrefabName);

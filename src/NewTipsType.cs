@@ -1,5 +1,5 @@
 /// <summary>
-/// Number shows the count on the badge; kNormal shows nothing.
+/// Number shows the count on the badge; kNormal shows the badge without a count.
 /// </summary>
 public enum NewTipsType
 {

@@ -74,13 +74,13 @@ public class YZNewTips : MonoBehaviour
 			nCount = getNewState ();
 		}
 		
-		// Other tip types never show the image here, whatever the count.
+		bool bVisible = nCount > 0;
+		
+		YZTools.visibleGameObject (imgNew, bVisible);
+		
+		// Only Number tips write the count; other types show the image alone.
 		if (NewTipsType.Number == kType)
 		{
-			bool bVisible = nCount > 0;
-			
-			YZTools.visibleGameObject (imgNew, bVisible);
-			
 			if (bVisible && labNum != null)
 			{
 				// Counts above 99 show as "99+", so 100 displays "99+" and 42 displays "42".

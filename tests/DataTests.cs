@@ -79,6 +79,13 @@ public class DataTests
 		YZTools.setNewTipsSate(9102, 0);
 		TestHost.runFrames(1);
 		Assert.False(imgNew.activeSelf);
+
+		GameObject imgPlain = new GameObject("imgNew");
+		imgPlain.transform.SetParent(new GameObject("btnShop").transform);
+		YZTools.addNewTips(imgPlain.transform.parent.gameObject, 9101, () => YZTools.getNewTipsState(9101), NewTipsType.kNormal);
+		YZTools.checkNewTips(9101);
+		TestHost.runFrames(1);
+		Assert.True(imgPlain.activeSelf);
 	}
 
 	[Fact]

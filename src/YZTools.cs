@@ -79,7 +79,8 @@ public static class YZTools {
         string str2Add = string.Empty;
         for (int i = 0; i < nSplitLen.Length; ++i) {
             int nLen = nSplitLen[i];
-            if (strValue.Length <= nLen) {
+            // A leading minus sign stays with its digits, so -500 gives "-500", not "-,500".
+            if (strValue.TrimStart('-').Length <= nLen) {
                 lstValue.Add(strValue);
                 break;
             } else {
@@ -282,7 +283,12 @@ public static class YZTools {
             // Spins on the calling thread until the read is done. This blocks the caller for the
             // whole transfer.
             while (!www.isDone) { }
-            File.WriteAllBytes(strTarget, www.bytes);
+            // A failed read writes nothing and reports false.
+            if (string.IsNullOrEmpty(www.error)) {
+                File.WriteAllBytes(strTarget, www.bytes);
+            } else {
+                bResult = false;
+            }
             www.Dispose();
         } catch (System.Exception ex) {
             YZDebug.Log(ex.ToString());
@@ -303,8 +309,9 @@ public static class YZTools {
         foreach (DictionaryEntry de in data) {
             string strKey = de.Key.ToString();
             object oValue = de.Value;
-            // Every value is written as a JSON string, numbers included, and only double quotes
-            // are escaped. The trailing comma left by the last pair is removed after the loop.
+            // Every value is written as a JSON string, numbers included, with backslashes, double
+            // quotes and line breaks escaped. The trailing comma left by the last pair is removed
+            // after the loop.
             sb.Append("\"" + strKey + "\":\"" + filterChar(oValue + string.Empty) + "\",");
         }
         sb.Remove(sb.Length - 1, 1);
@@ -315,8 +322,8 @@ public static class YZTools {
     /// 过滤字符
     /// </summary>
     private static string filterChar(string value) {
-        if (value.Contains("\"")) {
-            return value.Replace("\"", "\\\"");
+        if (value.Contains("\"") || value.Contains("\\") || value.Contains("\n") || value.Contains("\r")) {
+            return value.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r");
         }
         return value;
     }

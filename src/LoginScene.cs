@@ -413,6 +413,7 @@ public class LoginScene : MonoBehaviour
                 else
                 {
                     YZDebug.Log("超时...");
+                    www.Dispose();
                 }
             }
             else
@@ -638,7 +639,11 @@ public class LoginScene : MonoBehaviour
                         yield return new WaitForSeconds(0.1f);
                     }
 
-                    System.IO.File.WriteAllBytes(strDest, www.bytes);
+                    // A file that cannot be read is not written over the destination.
+                    if (string.IsNullOrEmpty(www.error))
+                    {
+                        System.IO.File.WriteAllBytes(strDest, www.bytes);
+                    }
 
                     www.Dispose();
                 }

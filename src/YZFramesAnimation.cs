@@ -66,6 +66,7 @@ public class YZFramesAnimation : MonoBehaviour {
                 frameSprite.enabled = false;
             }
         } while (bRepeat);
+        bPlaying = false;
         frameSprite.enabled = false;
 
         // Only reached for non-repeating animations, because a repeating one never leaves the

@@ -76,11 +76,14 @@ public class DownloadHelper {
 		try {
 			response = request.EndGetResponse (ar) as HttpWebResponse;
 		} catch(WebException e) {
-			// An answer that is not 200 throws here: the check below takes it.
+			// An answer that is not 200 throws here, and a failed connection throws with no
+			// answer: the check below takes both.
 			response = e.Response as HttpWebResponse;
 		}
-		if(response.StatusCode != HttpStatusCode.OK) {
-			response.Close();
+		if(response == null || response.StatusCode != HttpStatusCode.OK) {
+			if(response != null) {
+				response.Close();
+			}
 			error = "response error!";
 			isDone = true;
 			return;

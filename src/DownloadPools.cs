@@ -32,7 +32,8 @@ public class DownloadPools {
 	private List<string>			finisheds = new List<string>();					// 已经下载完成的列表
 	private object					taskLock = new object();						// task锁
 	/// <summary>
-	/// Read across threads; the manager restarts workers only when this is 0.
+	/// Read across threads; each worker takes one off as it leaves, and the manager restarts
+	/// workers only when this is 0.
 	/// </summary>
 	private volatile int			nMaxThread;										// 最大下载线程数
 	private bool					bStartPool = false;				// 启动线程池
@@ -116,7 +117,10 @@ public class DownloadPools {
 		}
 		bExitPool = false;
 		bStartPool = true;
-		managerThread.Start();
+		// A manager still running takes the start request itself.
+		if(!managerThread.IsAlive) {
+			managerThread.Start();
+		}
 	}
 	
 	/// <summary>
@@ -149,7 +153,7 @@ public class DownloadPools {
 		}
 		// An MD5 that is already finished fires the callback at once on the caller's thread, with
 		// no download.
-		if(finisheds.Contains(task.strMD5)) {
+		if(isDownloadFinished(task.strMD5)) {
 			if(task.callback != null) {
 				task.callback();
 			}
@@ -176,8 +180,10 @@ public class DownloadPools {
 	/// 清除下载池数据
 	/// </summary>
 	public void clearPoolData() {
-		tasks.Clear();
-		finisheds.Clear();
+		lock(taskLock) {
+			tasks.Clear();
+			finisheds.Clear();
+		}
 	}
 	
 	/// <summary>
@@ -186,7 +192,9 @@ public class DownloadPools {
 	/// <returns><c>true</c>, if download finished was ised, <c>false</c> otherwise.</returns>
 	/// <param name="strMD5">MD5.</param>
 	public bool isDownloadFinished(string strMD5) {
-		return finisheds.Contains(strMD5);
+		lock(taskLock) {
+			return finisheds.Contains(strMD5);
+		}
 	}
 	
 	/// <summary>
@@ -194,7 +202,9 @@ public class DownloadPools {
 	/// </summary>
 	/// <returns>The finished count.</returns>
 	public int getFinishedCount() {
-		return finisheds.Count;
+		lock(taskLock) {
+			return finisheds.Count;
+		}
 	}
 	
 	/// <summary>
@@ -202,7 +212,9 @@ public class DownloadPools {
 	/// </summary>
 	/// <param name="strMD5">MD5.</param>
 	public void addToFinished(string strMD5) {
-		finisheds.Add(strMD5);
+		lock(taskLock) {
+			finisheds.Add(strMD5);
+		}
 	}
 	
 	/// <summary>
@@ -225,7 +237,8 @@ public class DownloadPools {
 	/// 下载文件
 	/// </summary>
 	private void downloadFile() {
-		while(true) {
+		// A worker leaves when a start restarts the pool or the manager has exited.
+		while(!bStartPool && managerThread != null) {
 			Thread.Sleep(100);
 			// While paused, workers keep waking every 100 ms, and tasks stay queued.
 			if(bStopPool) {
@@ -251,12 +264,13 @@ public class DownloadPools {
 			}
 			else {
 				log("download finished:--->" + task.strDest);
-				finisheds.Add(task.strMD5);
+				addToFinished(task.strMD5);
 				if(task.callback != null) {
 					task.callback();
 				}
 			}
 		}
+		Interlocked.Decrement(ref nMaxThread);
 	}
 	
 	/// <summary>

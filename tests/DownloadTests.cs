@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -48,6 +50,27 @@ public class DownloadTests
 		Assert.True(File.Exists(strDest));
 		Assert.False(File.Exists(TestHost.runPath + "/dl/none.png"));
 		Assert.Equal(1, pools.getFinishedCount());
+
+		// A refused connection fails too, and the tasks behind it go on.
+		pools.clearPoolData();
+		int nRefusedCalls = 0;
+		IWebProxy proxy = WebRequest.DefaultWebProxy;
+		WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+		try {
+			pools.addTask(new DownloadTask(FILE_URL, TestHost.runPath + "/dl/refused.png", "0123456789abcdef0123456789abcdef", () => nRefusedCalls++));
+			Assert.True(TestHost.runUntil(() => nRefusedCalls >= 2));
+		} finally {
+			WebRequest.DefaultWebProxy = proxy;
+		}
+
+		// Started again while it runs, and again once it has exited, the pool still downloads.
+		pools.startPool();
+		pools.exitPool();
+		Assert.True(TestHost.runUntil(() => typeof(DownloadPools).GetField("managerThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pools) == null));
+		pools.clearPoolData();
+		pools.startPool();
+		pools.addTask(new DownloadTask(FILE_URL, strDest, strMD5));
+		Assert.True(TestHost.runUntil(() => pools.isDownloadFinished(strMD5)));
 		pausePool(pools);
 	}
 

@@ -94,20 +94,23 @@ public class DownloadHelper {
 			Directory.CreateDirectory(strDir);
 		}
 		byte[] readBuff = new byte[1024];
-		// FileMode.Create truncates any existing file at the path.
-		FileStream fileStream = new FileStream(strSavePath, FileMode.Create);
-		
-		Stream responseStream = response.GetResponseStream();
-		int nLen = responseStream.Read(readBuff, 0, 1024);
-		while (nLen > 0) {
-			fileStream.Write(readBuff, 0, nLen);
-			fileStream.Flush ();
-			nLen = responseStream.Read(readBuff, 0, 1024);
+		try {
+			// FileMode.Create truncates any existing file at the path.
+			using(FileStream fileStream = new FileStream(strSavePath, FileMode.Create))
+			using(Stream responseStream = response.GetResponseStream()) {
+				int nLen = responseStream.Read(readBuff, 0, 1024);
+				while (nLen > 0) {
+					fileStream.Write(readBuff, 0, nLen);
+					fileStream.Flush ();
+					nLen = responseStream.Read(readBuff, 0, 1024);
+				}
+			}
+		} catch(IOException) {
+			// A connection that drops or a write that fails mid-transfer ends the download in error.
+			error = "response error!";
+			isDone = true;
+			return;
 		}
-		responseStream.Close();
-		responseStream.Dispose();
-		fileStream.Close();
-		fileStream.Dispose();
 		request.Abort();
 		
 		error = string.Empty;

@@ -43,6 +43,8 @@ public class DownloadHelper {
 			asyncResult.AsyncWaitHandle.WaitOne(5000);
 			if(!asyncResult.IsCompleted) {
 				YZDebug.Log ("请求超时...");
+				// Aborted, so a late answer writes no file over the next attempt.
+				request.Abort();
 				error = "request is Time out";
 				isDone = true;
 				

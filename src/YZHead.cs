@@ -34,6 +34,7 @@ public class YZHead : MonoBehaviour {
             StartCoroutine("loadDefault", strDefault);
         }
         if (!string.IsNullOrEmpty(strUrl)) {
+            bDownloading = true;
             StartCoroutine("downloadImage");
         }
     }
@@ -67,6 +68,7 @@ public class YZHead : MonoBehaviour {
             }
         }
         www.Dispose();
+        bDownloading = false;
     }
 
     void SetTexture(Texture2D texture) {

@@ -38,7 +38,7 @@ public class AudioImageTests
 	public void headShowsTheDefaultThenTheDownloadedImageCachedUnderTheMd5OfItsUrl()
 	{
 		TestHost.init();
-		TestHost.startServer();
+		GameServer.Server server = TestHost.startServer();
 		TestHost.extract("res/user/boy.png");
 		string strUrl = "http://gameserver.cardgame.example/patti/game_test/res/user/boy.png";
 		string strCache = YZTools.getDownloadPath() + YZTools.md5(strUrl) + ".png";
@@ -57,6 +57,18 @@ public class AudioImageTests
 		// The next time it is read from the cache.
 		head.load(strUrl, "boy");
 		Assert.True(TestHost.runUntil(() => texture.mainTexture.name == Path.GetFileName(strCache)));
+
+		// A newer load stops the download still running, so the older image does not land over it.
+		try {
+			server.bStallFiles = true;
+			head.load(strUrl + "?v=2", "boy");
+			head.load(strUrl, "boy");
+			Assert.True(TestHost.runUntil(() => texture.mainTexture.name == Path.GetFileName(strCache)));
+			server.bStallFiles = false;
+			Assert.False(TestHost.runUntil(() => texture.mainTexture.name != Path.GetFileName(strCache), 2f));
+		} finally {
+			server.bStallFiles = false;
+		}
 	}
 
 	[Fact]

@@ -8,7 +8,6 @@ using System.Collections;
 using LitJson;
 using ICSharpCode.SharpZipLib.GZip;
 using System.IO;
-using System.Text.RegularExpressions;
 
 /// <summary>
 /// Singleton that runs separate connect, receive, send and heartbeat threads over one socket.
@@ -624,12 +623,7 @@ public class SocketClient : Constant
 
     // 过滤双引号
     string filterChar(string value){
-		// Backslashes and double quotes are escaped, and control characters become \u escapes.
-		value = Regex.Replace(value.Replace("\\", "\\\\"), "[\\x00-\\x1f]", (m) => "\\u" + ((int)m.Value[0]).ToString("x4"));
-		if (value.Contains("\"")) {
-			return value.Replace("\"","\\\"");
-		}
-		return value;
+		return YZTools.filterChar(value);
 	}
 
 

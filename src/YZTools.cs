@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -310,8 +311,8 @@ public static class YZTools {
             string strKey = de.Key.ToString();
             object oValue = de.Value;
             // Every value is written as a JSON string, numbers included, with backslashes, double
-            // quotes and line breaks escaped. The trailing comma left by the last pair is removed
-            // after the loop.
+            // quotes and control characters escaped. The trailing comma left by the last pair is
+            // removed after the loop.
             sb.Append("\"" + strKey + "\":\"" + filterChar(oValue + string.Empty) + "\",");
         }
         sb.Remove(sb.Length - 1, 1);
@@ -319,13 +320,12 @@ public static class YZTools {
         return sb.ToString();
     }
     /// <summary>
-    /// 过滤字符
+    /// 过滤字符: backslashes and double quotes are escaped, and control characters become \u
+    /// escapes, so the value can stand inside a JSON string.
     /// </summary>
-    private static string filterChar(string value) {
-        if (value.Contains("\"") || value.Contains("\\") || value.Contains("\n") || value.Contains("\r")) {
-            return value.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r");
-        }
-        return value;
+    internal static string filterChar(string value) {
+        value = Regex.Replace(value.Replace("\\", "\\\\"), "[\\x00-\\x1f]", (m) => "\\u" + ((int)m.Value[0]).ToString("x4"));
+        return value.Replace("\"", "\\\"");
     }
 
     /// <summary>

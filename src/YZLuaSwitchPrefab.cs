@@ -160,10 +160,7 @@ public class YZLuaSwitchPrefab : MonoBehaviour {
     }
 
     string filterChar(string value) {
-    	if (value.Contains("\"")){
-    		return value.Replace("\"", "\\\"");
-    	}
-    	return value;
+    	return YZTools.filterChar(value);
     }
 
 }

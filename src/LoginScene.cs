@@ -267,7 +267,7 @@ public class LoginScene : MonoBehaviour
         bool bAllow = checkPhysicalMac();
         if (bAllow)
         {
-            setState("正在初始化玩家信息...");
+            setState(YZString.STR_LOGIN_INITING_USER_INFO);
             CancelInvoke("getUserInfoTimeout");
             Invoke("getUserInfoTimeout", 5f);
 
@@ -283,7 +283,7 @@ public class LoginScene : MonoBehaviour
         }
         else
         {
-            YZWidget.getInstance().showToast("您的版本被禁止登錄!");
+            YZWidget.getInstance().showToast(YZString.STR_LOGIN_VERSION_WAS_FORBIDDEN_LOGIN);
         }
 
     }
@@ -298,11 +298,11 @@ public class LoginScene : MonoBehaviour
 
     private void getUserInfoTimeout()
     {
-        string strText = "初始化玩家信息失敗!";
+        string strText = YZString.STR_LOGIN_INITING_USER_INFO_ERROR;
         YZWidget.getInstance().showConfirmWidget(strText, () =>
         {
             getUserInfo();
-        }, "retry");
+        }, YZString.STR_BUTTON_RETRY);
     }
 
 
@@ -310,7 +310,7 @@ public class LoginScene : MonoBehaviour
     {
         CancelInvoke("getUserInfoTimeout");
 
-        setState("正在進入中...");
+        setState(YZString.STR_LOGIN_ENTERING);
     }
 
     #endregion
@@ -330,12 +330,12 @@ public class LoginScene : MonoBehaviour
     /// </summary>
     private void downLoadFailed()
     {
-        string strText = "更新文件失敗";
+        string strText = YZString.STR_LOGIN_UPDATE_FAILED;
         YZWidget.getInstance().showConfirmWidget(strText, () =>
         {
             DownloadPools.getInstance().resumePool();
 
-        }, "retry");
+        }, YZString.STR_BUTTON_RETRY);
     }
 
 
@@ -437,11 +437,11 @@ public class LoginScene : MonoBehaviour
 
     void checkDomainFailed()
     {
-        string strText = "當前網絡狀態較差，請檢查您的網絡設置後重試!";
+        string strText = YZString.STR_LOGIN_DOMAIN_ERROR;
         YZWidget.getInstance().showConfirmWidget(strText, () =>
         {
             startCheckDomain();
-        }, "retry", false);
+        }, YZString.STR_BUTTON_RETRY, false);
     }
 
     void checkDomainSuccess(string strJson)
@@ -459,7 +459,7 @@ public class LoginScene : MonoBehaviour
         }
         else
         {
-            string strMsg = YZTools.getData<string>(data, "msg", "服務器處於維護狀態中,請稍候重試!");
+            string strMsg = YZTools.getData<string>(data, "msg", YZString.STR_LOGIN_SERVER_MAINTENANCING);
             YZEvent.pushEvent(YZGlobalEventTypes.kServerBeenClosed, strMsg);
         }
 
@@ -468,7 +468,7 @@ public class LoginScene : MonoBehaviour
     private void startClientSocket()
     {
         YZDebug.Log("server state is OK ");
-        setState("正在檢測服務器");
+        setState(YZString.STR_LOGIN_CHECKING_SERVER);
         initClientSocket();
     }
 
@@ -489,7 +489,7 @@ public class LoginScene : MonoBehaviour
         YZWidget.getInstance().showConfirmWidget(strMsg, () =>
         {
             startCheckDomain();
-        }, "retry", false);
+        }, YZString.STR_BUTTON_RETRY, false);
     }
 
 
@@ -589,7 +589,7 @@ public class LoginScene : MonoBehaviour
         yield return new WaitForEndOfFrame();
         YZDebug.Log("extract file:--->" + strDest);
         bool bOK = YZTools.copyFile(strSrc, strDest);
-        setState("正在提取文件");
+        setState(YZString.STR_LOGIN_EXTRACTING);
 
         if (!bOK)
         {
@@ -597,10 +597,10 @@ public class LoginScene : MonoBehaviour
         }
         else
         {
-            setState("正在解壓文件  {0}%");
+            setState(YZString.STR_LOGIN_UNZIPING);
 
             string[] files = System.IO.File.ReadAllLines(strDest);
-            string strDescFormat = "正在解壓文件  {0}%";
+            string strDescFormat = YZString.STR_LOGIN_UNZIPING;
 
             for (int i = 0; i < files.Length; i++)
             {
@@ -701,7 +701,7 @@ public class LoginScene : MonoBehaviour
 
     private IEnumerator executeUpdate()
     {
-        setState("正在校對文件");
+        setState(YZString.STR_LOGIN_CHECKING);
         string strRelative = YZGame.MD5_FILE;
         string strDest = YZTools.getRunPathFile(strRelative);
         string strUrl = YZTools.getUpdateFileUrl(Constant.SERVER_DOMAIN, strRelative);
@@ -722,7 +722,7 @@ public class LoginScene : MonoBehaviour
         string strFileMD5 = string.Empty;
 
         string[] files = System.IO.File.ReadAllLines(strDest);
-        string strDescFormat = "正在更新資源   {0}%";
+        string strDescFormat = YZString.STR_LOGIN_UPDATE_PROGRESS;
         int nSkipped = 0;
 
 

@@ -445,7 +445,7 @@ public class YZWidget : MonoBehaviour {
 	/// <param name="strMsg">提示文本.</param>
 	/// <param name="callback">回调函数.</param>
 	public void showConfirmWidget(string strMsg, Action callback) {
-        showConfirmWidget(strMsg, callback, "ok");
+        showConfirmWidget(strMsg, callback, YZString.STR_BUTTON_OK);
     }
 
 	/// <summary>
@@ -490,7 +490,7 @@ public class YZWidget : MonoBehaviour {
 	/// <param name="strMsg">提示文本.</param>
 	/// <param name="callback">回调函数.</param>
 	public void showQueryWidget(string strMsg, Action<bool> callback) {
-		showQueryWidget(strMsg, callback, "cancel", "ok");
+		showQueryWidget(strMsg, callback, YZString.STR_BUTTON_CANCEL, YZString.STR_BUTTON_OK);
 	}
 	
 	public void showQueryWidget(string strMsg, Action<bool> callback, string strLeftButton, string strRightButton)

@@ -7,13 +7,12 @@ public class ConstantWrap
 	{
 		// Static library: values are read and written as Constant.X, with no instance.
 		L.BeginStaticLibs("Constant");
-		// Lua numbers are doubles, so the integer command codes are registered as 101.0 and so on.
-		L.RegConstant("COMM_BROADCAST", 101.0);
-		L.RegConstant("COMM_FORCE_RELOGIN", 500.0);
-		L.RegConstant("COMM_HEARTBEAN", 888.0);
-		L.RegConstant("COMM_RECONNECT_DATA", 999.0);
-		L.RegConstant("COMM_GET_USER_DATA", 1000.0);
-		L.RegConstant("COMM_CREATE_RECHARGE_ORDER", 2000.0);
+		L.RegConstant("COMM_BROADCAST", Constant.COMM_BROADCAST);
+		L.RegConstant("COMM_FORCE_RELOGIN", Constant.COMM_FORCE_RELOGIN);
+		L.RegConstant("COMM_HEARTBEAN", Constant.COMM_HEARTBEAN);
+		L.RegConstant("COMM_RECONNECT_DATA", Constant.COMM_RECONNECT_DATA);
+		L.RegConstant("COMM_GET_USER_DATA", Constant.COMM_GET_USER_DATA);
+		L.RegConstant("COMM_CREATE_RECHARGE_ORDER", Constant.COMM_CREATE_RECHARGE_ORDER);
 		// Writes from Lua change the shared static value, and this affects later readers on the C#
 		// side as well.
 		L.RegVar("SERVER_IP", get_SERVER_IP, set_SERVER_IP);

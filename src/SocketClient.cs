@@ -216,7 +216,7 @@ public class SocketClient : Constant
 
             // 104 means connected and 103 means failed. heartBeant also pushes 103 when it gives
             // up.
-            YZEvent.pushEvent(104);
+            YZEvent.pushEvent(YZGlobalEventTypes.kConnectClientSocketSuccess);
 
             
         }else

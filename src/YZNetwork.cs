@@ -22,19 +22,18 @@ public class YZNetwork : AbstractNetCallback {
 	}
 
     void OnEnable() {
-        // 999 is treated as the reconnect reply and 888 as the heartbeat.
-        regNetworkCmd(999, onReconnectCallback);
-        regNetworkCmd(888, heartbeanCallback);
+        regNetworkCmd(Constant.COMM_RECONNECT_DATA, onReconnectCallback);
+        regNetworkCmd(Constant.COMM_HEARTBEAN, heartbeanCallback);
         YZEvent.regEvent<System.Action>(103, showNetworkErrorWidget);
-        YZEvent.regEvent<System.Action>(104, hideNetworkErrorWidget);
+        YZEvent.regEvent<System.Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, hideNetworkErrorWidget);
         YZEvent.regEvent<System.Action>(111, reconnectNetwork);
     }
 
     void OnDestroy() {
-        unregNetworkCmd(999, onReconnectCallback);
-        unregNetworkCmd(888, heartbeanCallback);
+        unregNetworkCmd(Constant.COMM_RECONNECT_DATA, onReconnectCallback);
+        unregNetworkCmd(Constant.COMM_HEARTBEAN, heartbeanCallback);
         YZEvent.unregEvent<System.Action>(103, showNetworkErrorWidget);
-        YZEvent.unregEvent<System.Action>(104, hideNetworkErrorWidget);
+        YZEvent.unregEvent<System.Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, hideNetworkErrorWidget);
         YZEvent.unregEvent<System.Action>(111, reconnectNetwork);
         sclient.callback_onRecvData -= new NETWORK_DATA_DELEGATE(onRecvData);
         _instance = null;
@@ -100,10 +99,10 @@ public class YZNetwork : AbstractNetCallback {
     [NoToLuaAttribute]
     public void onRecvData(Message msg) {
         // Until dispatch is enabled, everything except heartbeat 888 is dropped.
-        if (!bStartDispatch && msg.nCmdId != 888) { return; }
+        if (!bStartDispatch && msg.nCmdId != Constant.COMM_HEARTBEAN) { return; }
         switch (msg.nCmdId) {
             // Command 101 is queued separately and handled only when no other message is waiting.
-            case 101:
+            case Constant.COMM_BROADCAST:
                 broadcastList.Add(msg);
                 break;
             default:

@@ -3,13 +3,12 @@ public class ConvertUtil
 
     public static int coverJavaByteToInt(byte[] bytes, bool asc)
     {
-        byte[] results = bytes;
         int n = 0;
 
-        n |= (results[0] & 0xff) << 24;
-        n |= (results[1] & 0xff) << 16;
-        n |= (results[2] & 0xff) << 8;
-        n |= (results[3] & 0xff);
+        n |= (bytes[0] & 0xff) << 24;
+        n |= (bytes[1] & 0xff) << 16;
+        n |= (bytes[2] & 0xff) << 8;
+        n |= (bytes[3] & 0xff);
 
         return n;
     }
@@ -25,12 +24,6 @@ public class ConvertUtil
 
     public static short covertShort(byte[] buf, bool asc)
     {
-        if (buf == null)
-        {
-        }
-        if (buf.Length > 2)
-        {
-        }
         short r = 0;
         if (asc)
         {

@@ -664,8 +664,7 @@ public class LoginScene : MonoBehaviour
 
     private string getIgnoreExt()
     {
-        string ignore_ext = string.Empty;
-        return ignore_ext;
+        return string.Empty;
     }
     #endregion
 

@@ -63,7 +63,7 @@ public class  Message
     /// </summary>
     public byte[] getbytes()
     {
-        int bodyLength = 0; ;
+        int bodyLength = 0;
         // With a null strJson, bodyLength stays 0 and this placeholder is never copied.
         byte[] jsonBody = new byte[1];
         if (strJson != null)

@@ -12,10 +12,8 @@ public class Protocol
     /// The receiver reads the first extension and skips these remaining 12 bytes.
     /// </summary>
     public static int PROTOCOL_EXTEND_LEN = 4 * 4;
-    public static char MAGICNUMBER_1 = (char)(       // 自定义的魔幻数字，用来辨别数据包的有效性
-                                        'Z');		// Z: 0x5A, J: 0x4A
-    public static char MAGICNUMBER_2 = (char)(
-                                        'J');
+    public static char MAGICNUMBER_1 = 'Z';       // 自定义的魔幻数字，用来辨别数据包的有效性; Z: 0x5A, J: 0x4A
+    public static char MAGICNUMBER_2 = 'J';
 
 
 }

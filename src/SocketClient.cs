@@ -154,7 +154,7 @@ public class SocketClient : Constant
                     state.worksocket = socket;
                     state.nFlag = nConnectFlag;
                     connectEvent.Reset();
-                    socket.BeginConnect((EndPoint)myServer, new AsyncCallback(ConnectCallBack), (object)state);
+                    socket.BeginConnect(myServer, new AsyncCallback(ConnectCallBack), state);
                     // If the connect has not finished within 3.5 s, Connected is still false and
                     // the attempt counts as failed.
                     connectEvent.WaitOne(3500);
@@ -493,7 +493,7 @@ public class SocketClient : Constant
         }
         if (handler != null && handler.Connected)
         {
-            int bytesSent = handler.EndSend(ar);
+            handler.EndSend(ar);
         }
         sendEvent.Set();
     }

@@ -116,9 +116,7 @@ public static class YZTools {
     /// http地址
     /// </summary>
     public static string toHttp(this string strHttps) {
-        string strHttp = strHttps;
-        strHttp = strHttps.Replace("https:", "http:");
-        return strHttp;
+        return strHttps.Replace("https:", "http:");
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ public class SocketClient : Constant
     bool bAbortSend = false;
     bool bAbortHeart = false;
     object heartLock = new object();
-    volatile int nHeartBeant = 0;
+    volatile int nHeartBeat = 0;
     ArrayList msgList = ArrayList.Synchronized(new ArrayList());
     static long nConnectFlag = 0;
     static long nSendFlag = 0;
@@ -75,7 +75,7 @@ public class SocketClient : Constant
         bAbortRecv = false;
         bAbortSend = false;
         bAbortHeart = false;
-        nHeartBeant = 0;
+        nHeartBeat = 0;
         msgList.Clear();
         
         connectThread = new Thread(new ThreadStart(connect));
@@ -127,17 +127,17 @@ public class SocketClient : Constant
 	    
 	    bool bConnected = true;
 
-        AddressFamily newtwork;
+        AddressFamily addressFamily;
         if (Constant.SERVER_IPADDRESS == null)
         {
-            newtwork = AddressFamily.InterNetwork;
+            addressFamily = AddressFamily.InterNetwork;
         }
         else
         {
          
             // Resolves the address and the address family for the socket. On failure no connect is
             // tried, and event 103 is pushed.
-            bConnected = CompatibilityIP.GetIpType(YZTools.toHttp(Constant.SERVER_IPADDRESS), Constant.SERVER_PORT.ToString(), out Constant.SERVER_IP, out newtwork);
+            bConnected = CompatibilityIP.GetIpType(YZTools.toHttp(Constant.SERVER_IPADDRESS), Constant.SERVER_PORT.ToString(), out Constant.SERVER_IP, out addressFamily);
             
         }
 
@@ -146,7 +146,7 @@ public class SocketClient : Constant
             
                 try
                 {
-                    socket = new Socket(newtwork, SocketType.Stream, ProtocolType.Tcp);
+                    socket = new Socket(addressFamily, SocketType.Stream, ProtocolType.Tcp);
                     IPAddress ip = IPAddress.Parse(Constant.SERVER_IP);
                     myServer = new IPEndPoint(ip, SERVER_PORT);
                     write("\u542f\u52a8\u8fde\u63a5...");
@@ -200,7 +200,7 @@ public class SocketClient : Constant
             // The send loop clears msgList when it starts. The reconnect message is queued only
             // after this pause.
             Thread.Sleep(300);
-            heartThread = new Thread(new ThreadStart(heartBeant));
+            heartThread = new Thread(new ThreadStart(heartBeat));
             heartThread.IsBackground = true;
             heartThread.Start();
 
@@ -214,7 +214,7 @@ public class SocketClient : Constant
                 this.send(COMM_RECONNECT_DATA, data);
             }
 
-            // 104 means connected and 103 means failed. heartBeant also pushes 103 when it gives
+            // 104 means connected and 103 means failed. heartBeat also pushes 103 when it gives
             // up.
             YZEvent.pushEvent(YZGlobalEventTypes.kConnectClientSocketSuccess);
 
@@ -351,14 +351,14 @@ public class SocketClient : Constant
             if (bytesize >= maxRecDataLength)
             {
                 handleSuccessData(datasbf, maxRecDataLength);
-                int linetimeByteNum = bytesize - maxRecDataLength;
-                if (linetimeByteNum > 0)
+                int remainByteNum = bytesize - maxRecDataLength;
+                if (remainByteNum > 0)
                 {
-                    byte[] linetimeDataBytes = new byte[linetimeByteNum];
-                    System.Array.Copy(datasbf, maxRecDataLength, linetimeDataBytes, 0, linetimeByteNum);
+                    byte[] remainDataBytes = new byte[remainByteNum];
+                    System.Array.Copy(datasbf, maxRecDataLength, remainDataBytes, 0, remainByteNum);
                     // Several frames may arrive in one read, so the remainder is split
                     // recursively.
-                    handleDatas(linetimeDataBytes);
+                    handleDatas(remainDataBytes);
                 }
                 else
                 {
@@ -380,9 +380,9 @@ public class SocketClient : Constant
         try
         {
             ChannelBuffer resultBuffer = new ChannelBuffer(data, bytesize);
-            char hhh1 = resultBuffer.readToChar();
-            char hhh2 = resultBuffer.readToChar();
-            if (hhh1 != Protocol.MAGICNUMBER_1 || hhh2 != Protocol.MAGICNUMBER_2)
+            char magic1 = resultBuffer.readToChar();
+            char magic2 = resultBuffer.readToChar();
+            if (magic1 != Protocol.MAGICNUMBER_1 || magic2 != Protocol.MAGICNUMBER_2)
             {
                 return 0;
             }
@@ -412,9 +412,9 @@ public class SocketClient : Constant
 				return false;
 			}
 			ChannelBuffer resultBuffer = new ChannelBuffer(data, bytesize);
-			char hhh1 = resultBuffer.readToChar();
-			char hhh2 = resultBuffer.readToChar();
-			if(hhh1 == Protocol.MAGICNUMBER_1 && hhh2 == Protocol.MAGICNUMBER_2){
+			char magic1 = resultBuffer.readToChar();
+			char magic2 = resultBuffer.readToChar();
+			if(magic1 == Protocol.MAGICNUMBER_1 && magic2 == Protocol.MAGICNUMBER_2){
 				return true;
 			}
 		} catch ( Exception ex) {
@@ -428,9 +428,9 @@ public class SocketClient : Constant
         try
         {
             ChannelBuffer resultBuffer = new ChannelBuffer(data, bytesize);
-            char hhh1 = resultBuffer.readToChar();
-            char hhh2 = resultBuffer.readToChar();
-            if (hhh1 != Protocol.MAGICNUMBER_1 || hhh2 != Protocol.MAGICNUMBER_2)
+            char magic1 = resultBuffer.readToChar();
+            char magic2 = resultBuffer.readToChar();
+            if (magic1 != Protocol.MAGICNUMBER_1 || magic2 != Protocol.MAGICNUMBER_2)
             {
                 return;
             }
@@ -464,15 +464,15 @@ public class SocketClient : Constant
                 YZDebug.Log(cmd + "----" + jsonStr);
             }
 
-            Message smg = new Message(cmd, sid, jsonStr);
+            Message msg = new Message(cmd, sid, jsonStr);
             
             lock (heartLock)
             {
-                // Any valid packet counts as proof of life. heartBeant raises this to 0 on its
+                // Any valid packet counts as proof of life. heartBeat raises this to 0 on its
                 // next tick and then sends nothing.
-                nHeartBeant = -1;
+                nHeartBeat = -1;
             }
-            handleCallback(smg);
+            handleCallback(msg);
 
         }
         catch (Exception ex)
@@ -528,17 +528,17 @@ public class SocketClient : Constant
         {
             data.Add("uid", userInfo.getUID());
 		}
-        string smgJson = mapToJson(data);
-        Message smg = new Message(nCmdId, smgJson);
+        string msgJson = mapToJson(data);
+        Message msg = new Message(nCmdId, msgJson);
         if(nCmdId != COMM_HEARTBEAN)
         {
             // The token is kept out of the log.
-            write("发送消息 cid->" + nCmdId + " data->" + (data.ContainsKey("token") ? "{token hidden}" : smgJson));
+            write("发送消息 cid->" + nCmdId + " data->" + (data.ContainsKey("token") ? "{token hidden}" : msgJson));
         }
 
        
-        msgList.Add(smg);
-        return smg.nSid;
+        msgList.Add(msg);
+        return msg.nSid;
     }
 
     void loopSendMessage()
@@ -559,9 +559,9 @@ public class SocketClient : Constant
 		    }
 
 		    bSending = true;
-		    Message smg = (Message)msgList[0];
+		    Message msg = (Message)msgList[0];
 		    msgList.RemoveAt(0);
-		    byte[] sendData = smg.getbytes();
+		    byte[] sendData = msg.getbytes();
             // The whole frame, header included, is gzipped before sending.
             sendData = ZipUtil.gzip(sendData);
             StateObject state = new StateObject();
@@ -630,20 +630,20 @@ public class SocketClient : Constant
 
 
     //心跳包
-    void heartBeant()
+    void heartBeat()
     {
         Thread.Sleep(4000);
-        int nMaxFailuerTimes = 3;
-        int nFailuerTimes = nHeartBeant;
+        int nMaxFailureTimes = 3;
+        int nFailureTimes = nHeartBeat;
         while (!bAbortHeart)
         {
  
             lock (heartLock)
             {
-                nHeartBeant ++;
-                nFailuerTimes = nHeartBeant;
+                nHeartBeat ++;
+                nFailureTimes = nHeartBeat;
             }
-            if (nFailuerTimes >= nMaxFailuerTimes)
+            if (nFailureTimes >= nMaxFailureTimes)
             {
                 // Set before stop() so this loop ends even though stop sets it too.
                 bAbortHeart = true;
@@ -654,7 +654,7 @@ public class SocketClient : Constant
             else
             {
                 heartEvent.Reset();
-                if (nFailuerTimes != 0)
+                if (nFailureTimes != 0)
                 {
                     send(COMM_HEARTBEAN, new Hashtable());
                 }

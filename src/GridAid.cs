@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GridAid : MonoBehaviour {
 	private UIWidget	uiWidget = null;
-	private bool		bDisablWidget = false;
+	private bool		bDisableWidget = false;
 	
 	void Awake() {
 		uiWidget = this.transform.GetComponent<UIWidget>();
@@ -11,11 +11,11 @@ public class GridAid : MonoBehaviour {
 	void Update() {
 		// The widget is disabled on the first Update after Awake or reset; reset turns it on for a
 		// frame and marks it dirty.
-		if(!bDisablWidget) {
+		if(!bDisableWidget) {
 			if(uiWidget != null) {
 				uiWidget.enabled = false;
 			}
-			bDisablWidget = true;
+			bDisableWidget = true;
 		}
 	}
 	
@@ -23,7 +23,7 @@ public class GridAid : MonoBehaviour {
 		if(uiWidget != null) {
 			uiWidget.enabled = true;
 		}
-		bDisablWidget = false;
+		bDisableWidget = false;
 		NGUITools.SetDirty(this.gameObject);
 	}
 }

@@ -73,7 +73,7 @@ public class LoginScene : MonoBehaviour
         YZEvent.regEvent<Action<string>>(YZGlobalEventTypes.kCheckDomainSuccess, checkDomainSuccess);
         YZEvent.regEvent<Action>(YZGlobalEventTypes.kCheckDomainFailed, checkDomainFailed);
         YZEvent.regEvent<Action>(YZGlobalEventTypes.kNoNeedForceUpgrade, noNeedForceUpgrade);
-        YZEvent.regEvent<Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, connectClientSocketSuccss);
+        YZEvent.regEvent<Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, connectClientSocketSuccess);
         YZEvent.regEvent<Action<string>>(YZGlobalEventTypes.kServerBeenClosed, serverBeenClosed);
         YZEvent.regEvent<Action<string, float>>(YZGlobalEventTypes.kSetProgress, setProgress);
         YZEvent.regEvent<Action>(YZGlobalEventTypes.kDownLoadFailed, downLoadFailed);
@@ -111,7 +111,7 @@ public class LoginScene : MonoBehaviour
         YZEvent.unregEvent<Action<string>>(YZGlobalEventTypes.kCheckDomainSuccess, checkDomainSuccess);
         YZEvent.unregEvent<Action>(YZGlobalEventTypes.kCheckDomainFailed, checkDomainFailed);
         YZEvent.unregEvent<Action>(YZGlobalEventTypes.kNoNeedForceUpgrade, noNeedForceUpgrade);
-        YZEvent.unregEvent<Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, connectClientSocketSuccss);
+        YZEvent.unregEvent<Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, connectClientSocketSuccess);
         YZEvent.unregEvent<Action<string>>(YZGlobalEventTypes.kServerBeenClosed, serverBeenClosed);
         YZEvent.unregEvent<Action<string, float>>(YZGlobalEventTypes.kSetProgress, setProgress);
         YZEvent.unregEvent<Action>(YZGlobalEventTypes.kDownLoadFailed, downLoadFailed);
@@ -235,12 +235,12 @@ public class LoginScene : MonoBehaviour
         });
     }
 
-    private void visibleProgress(bool bVisable)
+    private void visibleProgress(bool bVisible)
     {
         if (progress != null)
         {
             progress.value = 0;
-            progress.gameObject.SetActive(bVisable);
+            progress.gameObject.SetActive(bVisible);
         }
     }
 
@@ -493,7 +493,7 @@ public class LoginScene : MonoBehaviour
     }
 
 
-    void connectClientSocketSuccss()
+    void connectClientSocketSuccess()
     {
         YZUserInfo kUserInfo = YZUserInfo.getInstance();
         if (kUserInfo.isSwitchAccount())
@@ -531,8 +531,8 @@ public class LoginScene : MonoBehaviour
     {
         kFileState = InitFileState.kExtractStart;
 
-        string strMadFile = YZTools.getRunPathFile(YZGame.MD5_FILE);
-        bool bMd5FileExist = System.IO.File.Exists(strMadFile);
+        string strMd5File = YZTools.getRunPathFile(YZGame.MD5_FILE);
+        bool bMd5FileExist = System.IO.File.Exists(strMd5File);
 
         string strBundlePath = YZTools.getRunPathFile("Bundle/");
         bool bBundleDirExist = System.IO.Directory.Exists(strBundlePath);
@@ -551,7 +551,7 @@ public class LoginScene : MonoBehaviour
 
         if (bMd5FileExist)
         {
-            System.IO.File.Delete(strMadFile);
+            System.IO.File.Delete(strMd5File);
         }
 
         if (bBundleDirExist)

@@ -18,7 +18,7 @@ public class YZConfirmWidget : MonoBehaviour
 	[SerializeField]
 	private UILabel labContent;
 
-	private Action<bool> queryCalllback;
+	private Action<bool> queryCallback;
 	private Action confirmCallback;
 
 	void Start()
@@ -30,18 +30,18 @@ public class YZConfirmWidget : MonoBehaviour
 
 	public void onCancelClicked()
 	{
-		if (queryCalllback != null)
+		if (queryCallback != null)
 		{
-			queryCalllback( false );
+			queryCallback( false );
 		}
 		YZWidget.getInstance().hideConfirmWidget();
 	}
 
 	void onOkClicked()
 	{
-		if (queryCalllback != null)
+		if (queryCallback != null)
 		{
-			queryCalllback( true );
+			queryCallback( true );
 		}
 		YZWidget.getInstance().hideConfirmWidget();
 	}
@@ -79,7 +79,7 @@ public class YZConfirmWidget : MonoBehaviour
             labContent.alignment = labContent.height > 30 ? NGUIText.Alignment.Left : NGUIText.Alignment.Center;
         }
 
-		queryCalllback = null;
+		queryCallback = null;
 		confirmCallback = callback;
 		
 		gameObject.SetActive( true );
@@ -107,7 +107,7 @@ public class YZConfirmWidget : MonoBehaviour
         }
 		
 		confirmCallback = null;
-		queryCalllback = callback;
+		queryCallback = callback;
 		
 		gameObject.SetActive( true );
 	}

@@ -262,11 +262,11 @@ public class YZDatabase
         File.Delete(strFileTo);
 
 		WWW www = new WWW( YZTools.toHttp( strFileUrl ) );
-        long fStart = YZTools.GetTimeStamp() + 5;
+        long nEndTime = YZTools.GetTimeStamp() + 5;
 		bool bStop = false;
 		while (!www.isDone && !bStop)
 		{
-			bStop = YZTools.GetTimeStamp() > fStart;
+			bStop = YZTools.GetTimeStamp() > nEndTime;
 		}
 
 		if ( bStop || !string.IsNullOrEmpty(www.error) )

@@ -10,7 +10,7 @@ public class YZFramesAnimation : MonoBehaviour {
     UISprite frameSprite;
     string strNameFormat = string.Empty;
 
-    float fDetal;
+    float fDelta;
     float fDelay;
     int nTotal;
 
@@ -55,11 +55,11 @@ public class YZFramesAnimation : MonoBehaviour {
             frameSprite.enabled = true;
 
             // Frame indices run 1..nTotal; with format "win_{0}" and nTotal 3 this shows win_1,
-            // win_2, win_3, each for fDetal seconds.
+            // win_2, win_3, each for fDelta seconds.
             for (int i = 1; i <= nTotal; i++) {
                 frameSprite.spriteName = string.Format(strNameFormat, i);
                 frameSprite.MakePixelPerfect();
-                yield return new WaitForSeconds(fDetal);
+                yield return new WaitForSeconds(fDelta);
             }
             // With no delay the last frame stays visible while the next loop starts.
             if (fDelay > 0) {
@@ -80,10 +80,10 @@ public class YZFramesAnimation : MonoBehaviour {
         this.callback = callback;
     }
 
-    public void setAnimation(string strNameFormat, int nTotal, float fDetal, bool bRepeat, float fDelay) {
+    public void setAnimation(string strNameFormat, int nTotal, float fDelta, bool bRepeat, float fDelay) {
         this.strNameFormat = strNameFormat;
         this.nTotal = nTotal;
-        this.fDetal = fDetal;
+        this.fDelta = fDelta;
         this.bRepeat = bRepeat;
         this.fDelay = fDelay;
     }
@@ -113,7 +113,7 @@ public class YZFramesAnimation : MonoBehaviour {
     void clearAnimation() {
         bRepeat = true;
         fDelay = 0;
-        fDetal = 0;
+        fDelta = 0;
         nTotal = 0;
         strNameFormat = string.Empty;
         bPlaying = false;

@@ -23,7 +23,7 @@ public class YZNetwork : AbstractNetCallback {
 
     void OnEnable() {
         regNetworkCmd(Constant.COMM_RECONNECT_DATA, onReconnectCallback);
-        regNetworkCmd(Constant.COMM_HEARTBEAN, heartbeanCallback);
+        regNetworkCmd(Constant.COMM_HEARTBEAN, heartbeatCallback);
         YZEvent.regEvent<System.Action>(103, showNetworkErrorWidget);
         YZEvent.regEvent<System.Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, hideNetworkErrorWidget);
         YZEvent.regEvent<System.Action>(111, reconnectNetwork);
@@ -31,7 +31,7 @@ public class YZNetwork : AbstractNetCallback {
 
     void OnDestroy() {
         unregNetworkCmd(Constant.COMM_RECONNECT_DATA, onReconnectCallback);
-        unregNetworkCmd(Constant.COMM_HEARTBEAN, heartbeanCallback);
+        unregNetworkCmd(Constant.COMM_HEARTBEAN, heartbeatCallback);
         YZEvent.unregEvent<System.Action>(103, showNetworkErrorWidget);
         YZEvent.unregEvent<System.Action>(YZGlobalEventTypes.kConnectClientSocketSuccess, hideNetworkErrorWidget);
         YZEvent.unregEvent<System.Action>(111, reconnectNetwork);
@@ -214,7 +214,7 @@ public class YZNetwork : AbstractNetCallback {
         return false;
     }
 
-    void heartbeanCallback(JsonData data) {
+    void heartbeatCallback(JsonData data) {
         if (data == null || data["code"] == null) {
             return;
         }

@@ -858,9 +858,9 @@ public static class YZTools {
     /// <summary>
     /// 隐藏/显示
     /// </summary>
-    public static void visibleGameObject(this GameObject goTarget, bool bVisiable = true) {
+    public static void visibleGameObject(this GameObject goTarget, bool bVisible = true) {
         if (goTarget != null) {
-            goTarget.SetActive(bVisiable);
+            goTarget.SetActive(bVisible);
         }
     }
 

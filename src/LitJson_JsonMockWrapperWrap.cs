@@ -19,30 +19,30 @@ public class LitJson_JsonMockWrapperWrap
 		// BeginClass and EndClass bracket all registrations, so every RegFunction and RegVar for
 		// this class must stay between them.
 		L.BeginClass(typeof(LitJson.JsonMockWrapper), typeof(object));
-		L.RegFunction("GetBoolean", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetBoolean));
-		L.RegFunction("GetDouble", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetDouble));
-		L.RegFunction("GetInt", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetInt));
-		L.RegFunction("GetJsonType", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetJsonType));
-		L.RegFunction("GetLong", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetLong));
-		L.RegFunction("GetString", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.GetString));
-		L.RegFunction("SetBoolean", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetBoolean));
-		L.RegFunction("SetDouble", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetDouble));
-		L.RegFunction("SetInt", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetInt));
-		L.RegFunction("SetJsonType", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetJsonType));
-		L.RegFunction("SetLong", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetLong));
-		L.RegFunction("SetString", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.SetString));
-		L.RegFunction("ToJson", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.ToJson));
+		L.RegFunction("GetBoolean", GetBoolean);
+		L.RegFunction("GetDouble", GetDouble);
+		L.RegFunction("GetInt", GetInt);
+		L.RegFunction("GetJsonType", GetJsonType);
+		L.RegFunction("GetLong", GetLong);
+		L.RegFunction("GetString", GetString);
+		L.RegFunction("SetBoolean", SetBoolean);
+		L.RegFunction("SetDouble", SetDouble);
+		L.RegFunction("SetInt", SetInt);
+		L.RegFunction("SetJsonType", SetJsonType);
+		L.RegFunction("SetLong", SetLong);
+		L.RegFunction("SetString", SetString);
+		L.RegFunction("ToJson", ToJson);
 		// Scripts create instances through New, which maps to the constructor callback below.
-		L.RegFunction("New", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap._CreateLitJson_JsonMockWrapper));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
+		L.RegFunction("New", _CreateLitJson_JsonMockWrapper);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// The null setter makes the Is* members read-only from Lua.
-		L.RegVar("IsArray", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsArray), null);
-		L.RegVar("IsBoolean", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsBoolean), null);
-		L.RegVar("IsDouble", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsDouble), null);
-		L.RegVar("IsInt", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsInt), null);
-		L.RegVar("IsLong", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsLong), null);
-		L.RegVar("IsObject", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsObject), null);
-		L.RegVar("IsString", new LuaInterface.LuaCSFunction(LitJson_JsonMockWrapperWrap.get_IsString), null);
+		L.RegVar("IsArray", get_IsArray, null);
+		L.RegVar("IsBoolean", get_IsBoolean, null);
+		L.RegVar("IsDouble", get_IsDouble, null);
+		L.RegVar("IsInt", get_IsInt, null);
+		L.RegVar("IsLong", get_IsLong, null);
+		L.RegVar("IsObject", get_IsObject, null);
+		L.RegVar("IsString", get_IsString, null);
 		L.EndClass();
 	}
 	/// <summary>
@@ -52,91 +52,82 @@ public class LitJson_JsonMockWrapperWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int _CreateLitJson_JsonMockWrapper(IntPtr L)
 	{
-		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Only the parameterless constructor is exposed, so passing any argument to New raises
 			// a Lua error.
-			if (num == 0)
+			if (count == 0)
 			{
 				LitJson.JsonMockWrapper o = new LitJson.JsonMockWrapper();
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LitJson.JsonMockWrapper.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LitJson.JsonMockWrapper.New");
 			}
 		}
 		catch (Exception e)
 		{
 			// The exception becomes a Lua error, and its return value is what this callback
 			// returns.
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetBoolean(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Index 1 is the wrapper itself, as passed by the colon call syntax. Exactly one
 			// argument is accepted.
 			ToLua.CheckArgsCount(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-			bool boolean = jsonMockWrapper.GetBoolean();
-			LuaDLL.lua_pushboolean(L, boolean);
-			result = 1;
+			bool o = jsonMockWrapper.GetBoolean();
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetDouble(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-			double @double = jsonMockWrapper.GetDouble();
-			LuaDLL.lua_pushnumber(L, @double);
-			result = 1;
+			double o = jsonMockWrapper.GetDouble();
+			LuaDLL.lua_pushnumber(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetInt(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-			int @int = jsonMockWrapper.GetInt();
-			LuaDLL.lua_pushinteger(L, @int);
-			result = 1;
+			int o = jsonMockWrapper.GetInt();
+			LuaDLL.lua_pushinteger(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetJsonType(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -145,56 +136,50 @@ public class LitJson_JsonMockWrapperWrap
 			// Pushed through the Enum overload, so scripts receive a JsonType value rather than a
 			// bare number.
 			ToLua.Push(L, (Enum)jsonType);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetLong(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-			long @long = jsonMockWrapper.GetLong();
+			long o = jsonMockWrapper.GetLong();
 			// Pushed as a 64-bit integer rather than a Lua number, so large values keep every
 			// digit. As a double, 9007199254740993 would round to 9007199254740992.
-			LuaDLL.tolua_pushint64(L, @long);
-			result = 1;
+			LuaDLL.tolua_pushint64(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetString(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-			string @string = jsonMockWrapper.GetString();
-			LuaDLL.lua_pushstring(L, @string);
-			result = 1;
+			string o = jsonMockWrapper.GetString();
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetBoolean(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The setter takes two arguments: the wrapper and the value. Any other count raises a
@@ -203,36 +188,32 @@ public class LitJson_JsonMockWrapperWrap
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
 			bool value = LuaDLL.luaL_checkboolean(L, 2);
 			jsonMockWrapper.SetBoolean(value);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetDouble(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
 			double value = LuaDLL.luaL_checknumber(L, 2);
 			jsonMockWrapper.SetDouble(value);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetInt(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -241,18 +222,16 @@ public class LitJson_JsonMockWrapperWrap
 			// -2.9 becomes -2. The cast itself does not check the int range.
 			int value = (int)LuaDLL.luaL_checknumber(L, 2);
 			jsonMockWrapper.SetInt(value);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetJsonType(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -261,18 +240,16 @@ public class LitJson_JsonMockWrapperWrap
 			// underlying int and cast back to JsonType.
 			LitJson.JsonType enumType = (LitJson.JsonType)((int)ToLua.CheckObject(L, 2, typeof(LitJson.JsonType)));
 			jsonMockWrapper.SetJsonType(enumType);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetLong(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -281,68 +258,63 @@ public class LitJson_JsonMockWrapperWrap
 			// passing through double.
 			long value = LuaDLL.tolua_checkint64(L, 2);
 			jsonMockWrapper.SetLong(value);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetString(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
 			string value = ToLua.CheckString(L, 2);
 			jsonMockWrapper.SetString(value);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int ToJson(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// ToJson is overloaded by argument count. With the wrapper alone it returns the JSON
 			// text. With a wrapper and a JsonWriter it writes into the writer and returns nothing.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
-				string str = jsonMockWrapper.ToJson();
-				LuaDLL.lua_pushstring(L, str);
-				result = 1;
+				string o = jsonMockWrapper.ToJson();
+				LuaDLL.lua_pushstring(L, o);
+				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
-				LitJson.JsonMockWrapper jsonMockWrapper2 = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
+				LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)ToLua.CheckObject<LitJson.JsonMockWrapper>(L, 1);
 				LitJson.JsonWriter writer = (LitJson.JsonWriter)ToLua.CheckObject<LitJson.JsonWriter>(L, 2);
-				jsonMockWrapper2.ToJson(writer);
+				jsonMockWrapper.ToJson(writer);
 				// This branch returns zero results because the output goes to the writer, not the
 				// Lua stack.
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// Any other argument count, including zero, raises a Lua error naming the method.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LitJson.JsonMockWrapper.ToJson");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LitJson.JsonMockWrapper.ToJson");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsArray(IntPtr L)
@@ -350,7 +322,6 @@ public class LitJson_JsonMockWrapperWrap
 		// Declared outside the try so the catch can pass whatever was read at index 1 to the error
 		// report.
 		object obj = null;
-		int result;
 		try
 		{
 			// ToObject does no type check. A nil receiver yields null, so the property access
@@ -360,126 +331,113 @@ public class LitJson_JsonMockWrapperWrap
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isArray = jsonMockWrapper.IsArray;
 			LuaDLL.lua_pushboolean(L, isArray);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsArray on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsArray on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsBoolean(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isBoolean = jsonMockWrapper.IsBoolean;
 			LuaDLL.lua_pushboolean(L, isBoolean);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsBoolean on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsBoolean on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsDouble(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isDouble = jsonMockWrapper.IsDouble;
 			LuaDLL.lua_pushboolean(L, isDouble);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsDouble on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsDouble on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsInt(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isInt = jsonMockWrapper.IsInt;
 			LuaDLL.lua_pushboolean(L, isInt);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsInt on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsInt on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsLong(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isLong = jsonMockWrapper.IsLong;
 			LuaDLL.lua_pushboolean(L, isLong);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsLong on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsLong on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsObject(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isObject = jsonMockWrapper.IsObject;
 			LuaDLL.lua_pushboolean(L, isObject);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsObject on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsObject on a nil value");
 		}
-		return result;
 	}
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_IsString(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LitJson.JsonMockWrapper jsonMockWrapper = (LitJson.JsonMockWrapper)obj;
 			bool isString = jsonMockWrapper.IsString;
 			LuaDLL.lua_pushboolean(L, isString);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsString on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsString on a nil value");
 		}
-		return result;
 	}
 }

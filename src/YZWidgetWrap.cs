@@ -5,26 +5,26 @@ public class YZWidgetWrap
 		// Registering MonoBehaviour as the base lets Lua reach the inherited members through the
 		// same userdata.
 		L.BeginClass(typeof(YZWidget), typeof(UnityEngine.MonoBehaviour));
-		L.RegFunction("getInstance", new LuaInterface.LuaCSFunction(getInstance));
-		L.RegFunction("clearData", new LuaInterface.LuaCSFunction(clearData));
-		L.RegFunction("showBundleWidget", new LuaInterface.LuaCSFunction(showBundleWidget));
-		L.RegFunction("hideBundleWidget", new LuaInterface.LuaCSFunction(hideBundleWidget));
-		L.RegFunction("loadPrefab", new LuaInterface.LuaCSFunction(loadPrefab));
-		L.RegFunction("showConfirmWidget", new LuaInterface.LuaCSFunction(showConfirmWidget));
-		L.RegFunction("showQueryWidget", new LuaInterface.LuaCSFunction(showQueryWidget));
-		L.RegFunction("hideConfirmWidget", new LuaInterface.LuaCSFunction(hideConfirmWidget));
-		L.RegFunction("showLoadingWidget", new LuaInterface.LuaCSFunction(showLoadingWidget));
-		L.RegFunction("hideLoadingWidget", new LuaInterface.LuaCSFunction(hideLoadingWidget));
-		L.RegFunction("showNetworkErrorWidget", new LuaInterface.LuaCSFunction(showNetworkErrorWidget));
-		L.RegFunction("hideNetworkErrorWidget", new LuaInterface.LuaCSFunction(hideNetworkErrorWidget));
-		L.RegFunction("showToast", new LuaInterface.LuaCSFunction(showToast));
-		L.RegFunction("hideToast", new LuaInterface.LuaCSFunction(hideToast));
+		L.RegFunction("getInstance", getInstance);
+		L.RegFunction("clearData", clearData);
+		L.RegFunction("showBundleWidget", showBundleWidget);
+		L.RegFunction("hideBundleWidget", hideBundleWidget);
+		L.RegFunction("loadPrefab", loadPrefab);
+		L.RegFunction("showConfirmWidget", showConfirmWidget);
+		L.RegFunction("showQueryWidget", showQueryWidget);
+		L.RegFunction("hideConfirmWidget", hideConfirmWidget);
+		L.RegFunction("showLoadingWidget", showLoadingWidget);
+		L.RegFunction("hideLoadingWidget", hideLoadingWidget);
+		L.RegFunction("showNetworkErrorWidget", showNetworkErrorWidget);
+		L.RegFunction("hideNetworkErrorWidget", hideNetworkErrorWidget);
+		L.RegFunction("showToast", showToast);
+		L.RegFunction("hideToast", hideToast);
 		// Binding __eq makes Lua == on these objects follow the Unity equality rules in
 		// op_Equality instead of plain userdata identity.
-		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
+		L.RegFunction("__eq", op_Equality);
 		// The shared ToLua.op_ToString handler supplies the printed form, so no type-specific
 		// formatting is needed here.
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		L.EndClass();
 	}
 

@@ -13,18 +13,18 @@ public class LitJson_JsonTokenWrap
 		// so new members must go inside this pair.
 		L.BeginEnum(typeof(LitJson.JsonToken));
 		// Passing null as the setter makes each member read-only from Lua.
-		L.RegVar("None", new LuaCSFunction(get_None), null);
-		L.RegVar("ObjectStart", new LuaCSFunction(get_ObjectStart), null);
-		L.RegVar("PropertyName", new LuaCSFunction(get_PropertyName), null);
-		L.RegVar("ObjectEnd", new LuaCSFunction(get_ObjectEnd), null);
-		L.RegVar("ArrayStart", new LuaCSFunction(get_ArrayStart), null);
-		L.RegVar("ArrayEnd", new LuaCSFunction(get_ArrayEnd), null);
-		L.RegVar("Int", new LuaCSFunction(get_Int), null);
-		L.RegVar("Long", new LuaCSFunction(get_Long), null);
-		L.RegVar("Double", new LuaCSFunction(get_Double), null);
-		L.RegVar("String", new LuaCSFunction(get_String), null);
-		L.RegVar("Boolean", new LuaCSFunction(get_Boolean), null);
-		L.RegVar("Null", new LuaCSFunction(get_Null), null);
+		L.RegVar("None", get_None, null);
+		L.RegVar("ObjectStart", get_ObjectStart, null);
+		L.RegVar("PropertyName", get_PropertyName, null);
+		L.RegVar("ObjectEnd", get_ObjectEnd, null);
+		L.RegVar("ArrayStart", get_ArrayStart, null);
+		L.RegVar("ArrayEnd", get_ArrayEnd, null);
+		L.RegVar("Int", get_Int, null);
+		L.RegVar("Long", get_Long, null);
+		L.RegVar("Double", get_Double, null);
+		L.RegVar("String", get_String, null);
+		L.RegVar("Boolean", get_Boolean, null);
+		L.RegVar("Null", get_Null, null);
 		L.RegFunction("IntToEnum", IntToEnum);
 		L.EndEnum();
 		// Registering these traits lets other wrappers check and push JsonToken arguments through

@@ -10,14 +10,14 @@ public class LitJson_JsonTypeWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginEnum(typeof(LitJson.JsonType));
-		L.RegVar("None", new LuaCSFunction(get_None), null);
-		L.RegVar("Object", new LuaCSFunction(get_Object), null);
-		L.RegVar("Array", new LuaCSFunction(get_Array), null);
-		L.RegVar("String", new LuaCSFunction(get_String), null);
-		L.RegVar("Int", new LuaCSFunction(get_Int), null);
-		L.RegVar("Long", new LuaCSFunction(get_Long), null);
-		L.RegVar("Double", new LuaCSFunction(get_Double), null);
-		L.RegVar("Boolean", new LuaCSFunction(get_Boolean), null);
+		L.RegVar("None", get_None, null);
+		L.RegVar("Object", get_Object, null);
+		L.RegVar("Array", get_Array, null);
+		L.RegVar("String", get_String, null);
+		L.RegVar("Int", get_Int, null);
+		L.RegVar("Long", get_Long, null);
+		L.RegVar("Double", get_Double, null);
+		L.RegVar("Boolean", get_Boolean, null);
 		L.RegFunction("IntToEnum", IntToEnum);
 		L.EndEnum();
 		// These traits let generic stack code check and push JsonType values for other bound

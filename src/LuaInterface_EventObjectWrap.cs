@@ -8,9 +8,9 @@ public class LuaInterface_EventObjectWrap
 		// Exposes Lua's + and - on EventObject, so a handler is added or removed with `event +
 		// func` or `event - func`.
 		L.BeginClass(typeof(EventObject), typeof(object));
-		L.RegFunction("__add", new LuaCSFunction(op_Addition));
-		L.RegFunction("__sub", new LuaCSFunction(op_Subtraction));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("__add", op_Addition);
+		L.RegFunction("__sub", op_Subtraction);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
 

@@ -7,9 +7,9 @@ public class LuaInterface_LuaConstructorWrap
 	{
 		// Registers Call and Destroy for LuaConstructor objects handed to Lua.
 		L.BeginClass(typeof(LuaConstructor), typeof(object));
-		L.RegFunction("Call", new LuaCSFunction(Call));
-		L.RegFunction("Destroy", new LuaCSFunction(Destroy));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("Call", Call);
+		L.RegFunction("Destroy", Destroy);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
 

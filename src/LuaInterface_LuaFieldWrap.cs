@@ -7,9 +7,9 @@ public class LuaInterface_LuaFieldWrap
 	{
 		// Exposes Get and Set for LuaField objects held by Lua.
 		L.BeginClass(typeof(LuaField), typeof(object));
-		L.RegFunction("Get", new LuaCSFunction(Get));
-		L.RegFunction("Set", new LuaCSFunction(Set));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("Get", Get);
+		L.RegFunction("Set", Set);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
 

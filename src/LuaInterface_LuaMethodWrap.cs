@@ -7,9 +7,9 @@ public class LuaInterface_LuaMethodWrap
 	{
 		// Registers Destroy and Call for LuaMethod objects handed to Lua.
 		L.BeginClass(typeof(LuaMethod), typeof(object));
-		L.RegFunction("Destroy", new LuaCSFunction(Destroy));
-		L.RegFunction("Call", new LuaCSFunction(Call));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("Destroy", Destroy);
+		L.RegFunction("Call", Call);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
 
